@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Sakura.GW.Lib;
-using Sakura.GW.Lib.Device;
 using Sakura.GW.Lib.Data;
 
 namespace Sakura.GW.Manager
@@ -148,7 +147,7 @@ namespace Sakura.GW.Manager
                         // DisposeData.
                         if (dat.getUsing())
                         {
-                            if (dat.getDataType() == DATATYPE.Graph)
+                            if (dat.getDataType() == DATATYPE.File)
                             {
                                 // Any entry matching this one is dropped before loading, so a
                                 // reload replaces the cached entry instead of adding a duplicate,
@@ -368,8 +367,8 @@ namespace Sakura.GW.Manager
 
                 if (wrapper != null)
                 {
-                    // データ読み込みで成功した場合：エラーデータオブジェクトを返した場合
-                    if (wrapper.type == DataType.Error)
+                    // データ読み込みで成功した場合：座標データオブジェクトを返した場合
+                    if (wrapper.type == DataWrapper.DataType.Point)
                     {
                         if (wrapper.result == DataError.NoError)
                         {

@@ -256,12 +256,12 @@ namespace Sakura.GW.Manager
         /// </summary>
         protected void ThreadRun()
         {
-            status = Lib.ManagerStatus.Initializing;
+            status = ManagerStatus.Initializing;
             if (true == initialize())
             {
                 while (true)
                 {
-                    status = Lib.ManagerStatus.Waiting;
+                    status = ManagerStatus.Waiting;
                     // メッセージサスペンド//
                     Message msg;
                     waitMessage(out msg);
@@ -269,20 +269,20 @@ namespace Sakura.GW.Manager
                     if (isTermination() == true) break;
                     if (msg != null)
                     {
-                        status = Lib.ManagerStatus.Processing;
+                        status = ManagerStatus.Processing;
                         // 何か処理 //
                         doProcess(msg);
-                        status = Lib.ManagerStatus.Waiting;
+                        status = ManagerStatus.Waiting;
                     }
                 }
             }
             // This point is also reached when initialize() fails, so endProc runs even for a
             // manager that never entered its loop. Overrides must therefore allow for resources
             // that were never opened.
-            status = Lib.ManagerStatus.Terminating;
+            status = ManagerStatus.Terminating;
             // 終了処理//
             endProc();
-            status = Lib.ManagerStatus.Terminated;
+            status = ManagerStatus.Terminated;
         }
         /// <summary>
         /// スレッド初期化処理（コンストラクタで実行できなかった処理を記述したり、いろいろ）
@@ -1264,7 +1264,7 @@ namespace Sakura.GW.Manager
         /// <param name="eError"></param>
         /// <param name="payload"></param>
         /// <returns></returns>
-        protected bool sendResponseMessage(string targetID, Message.CommandId commID, bool Result, ErrorID eError, object payload)
+        protected bool sendResponseMessage(string targetID, Message.CommandId commID, bool Result, ErrorID eError, object payload = null)
         {
             MsgQueue targetQ = searchMsgQueue(targetID);
             if (targetQ != null)

@@ -197,6 +197,15 @@ namespace Sakura.GW.Manager
             graphInfo.SetTitle(graphTitle, FontSize, RgbIndex, Position);
         }
 
+        public void GetGraphTitle(out String graphTitle, out double FontSize, out long RgbIndex, out Sakura.GW.Lib.Point? Position)
+        {
+            GraphInfo.TitleAttribute title = graphInfo.GetTitle();
+            graphTitle = title.Title;
+            FontSize = title.TitleFontSize;
+            RgbIndex = title.TitleColor;
+            Position = title.Position;
+        }
+
         /// <summary>
         /// The stored type decides which axis settings are kept. SetAxis and SetAxisDetail act only
         /// while it is LineChart or BarChart, so set the type before the axes.

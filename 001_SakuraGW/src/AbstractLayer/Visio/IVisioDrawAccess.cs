@@ -125,70 +125,70 @@ namespace Sakura.GW.AbstractLayer.Visio
         /// 題を作る
         /// </summary>        
         bool        drawTitle(
-            Draw.DrawAttribute      attr,
+            AbstractLayer.Draw.DrawAttribute      attr,
             out object              objHandle);
 
         /// <summary>
         /// 点で図面を作る
         /// </summary>        
         bool        drawPoint(
-            Draw.DrawAttribute      attr,
+            AbstractLayer.Draw.DrawAttribute      attr,
             ref object              objHandle);
 
         /// <summary>
         /// 点の列で図面を作る
         /// </summary>        
         bool        drawPointMany(
-            List<Draw.DrawAttribute> attrList,
+            List<AbstractLayer.Draw.DrawAttribute> attrList,
             out List<Object>    objHandleList);
 
         /// <summary>
         /// 線で図面を作る
         /// </summary>        
         bool        drawLine(
-            Draw.DrawAttribute      attr,
+            AbstractLayer.Draw.DrawAttribute      attr,
             ref object              objHandle);
 
         /// <summary>
         /// 線の列で図面を作る
         /// </summary>        
         bool        drawLineMany(
-            List<Draw.DrawAttribute> attrList,
+            List<AbstractLayer.Draw.DrawAttribute> attrList,
             out List<Object>    objHandleList);
 
         /// <summary>
         /// バーで図面を作る
         /// </summary>       
         bool    drawBar(
-            Draw.DrawAttribute      attr,
+            AbstractLayer.Draw.DrawAttribute      attr,
             ref object              objHandle);
 
         /// <summary>
         /// バー列で図面を作る
         /// </summary>        
         bool        drawBarMany(
-            List<Draw.DrawAttribute> attrList,
+            List<AbstractLayer.Draw.DrawAttribute> attrList,
             out List<Object>    objHandleList);
 
         /// <summary>
         /// 軸で図面を作る
         /// </summary>        
         bool        drawAxis(
-            Draw.DrawAttribute      attr,
+            AbstractLayer.Draw.DrawAttribute      attr,
             out object              objHandle);
 
         /// <summary>
         /// 円形で図面を作る
         /// </summary>        
         bool        drawCircle(
-            Draw.DrawAttribute      attr,
+            AbstractLayer.Draw.DrawAttribute      attr,
             out object              objHandle);
 
         /// <summary>
         /// 図面を作る
         /// </summary>        
         bool        draw(
-            Draw.DrawAttribute      attr, 
+            AbstractLayer.Draw.DrawAttribute      attr, 
             out object              objHandle);
 
         #endregion 1.1.4

@@ -126,7 +126,7 @@ namespace Sakura.GW.Lib.GraphChart
             else
             {   // 縦方向(棒グラフ縦向き)
                 int nseries = 1;
-                if (attribute.style == BarStyle.Series)
+                if (attribute.style == BarStyle.Parallel)
                 {
                     nseries = pointsList.Count;
                 }
@@ -149,7 +149,7 @@ namespace Sakura.GW.Lib.GraphChart
             else
             {   // 横方向(棒グラフ横向き)
                 int nseries = 1;
-                if (attribute.style == BarStyle.Series)
+                if (attribute.style == BarStyle.Parallel)
                 {
                     nseries = pointsList.Count;
                 }
@@ -559,7 +559,7 @@ namespace Sakura.GW.Lib.GraphChart
             int nPoints = getPointsListMaxNum();
             if (nPoints <= 0) nPoints = 1;
             int nseries = 1;
-            if (attribute.style == BarStyle.Series)
+            if (attribute.style == BarStyle.Parallel)
             {
                 nseries = pointsList.Count;
             }
@@ -631,7 +631,7 @@ namespace Sakura.GW.Lib.GraphChart
             int nPoints = getPointsListMaxNum();
             if (nPoints <= 0) nPoints = 1;
             int nseries = 1;
-            if (attribute.style == BarStyle.Series)
+            if (attribute.style == BarStyle.Parallel)
             {
                 nseries = pointsList.Count;
             }
@@ -707,7 +707,7 @@ namespace Sakura.GW.Lib.GraphChart
         private bool makeDivAdditional(Point point, double add, double size, int div, 
             AXIS axis, ADDITION addition, long color, double thickness, int lineKind, double fontSize, long fontColor)
         {
-            if (axis == AXIS.Undefined)
+            if (axis == AXIS.Nothing)
             {
                 return false;
             }
@@ -842,7 +842,7 @@ namespace Sakura.GW.Lib.GraphChart
 
             // その系列の中の分割数//※積み上げの場合には、全系列で１本の棒グラフになるように調整
             double itemWidth = 0;
-            if (attribute.style == BarStyle.Series)
+            if (attribute.style == BarStyle.Parallel)
             {   // 系列にそう場合はその形式に合わせ
                 itemWidth = attribute.width * nseries + 1.0;
             }
@@ -913,7 +913,7 @@ namespace Sakura.GW.Lib.GraphChart
                         Point p1 = new Point(p.y, p.x);
 
                         Point pr = shiftCoord(convertCoord(p1));
-                        if (attribute.style == BarStyle.Series)
+                        if (attribute.style == BarStyle.Parallel)
                         {
                             // In Series style each series gets its own slot inside the item. In
                             // other styles every series uses slot 0 of a one-series layout, so the
@@ -1007,7 +1007,7 @@ namespace Sakura.GW.Lib.GraphChart
 
             // その系列の中の分割数//※積み上げの場合には、全系列で１本の棒グラフになるように調整
             double itemWidth = 0;
-            if (attribute.style == BarStyle.Series)
+            if (attribute.style == BarStyle.Parallel)
             {   // 系列にそう場合はその形式に合わせ
                 itemWidth = attribute.width * nseries + 1.0;
             }
@@ -1073,7 +1073,7 @@ namespace Sakura.GW.Lib.GraphChart
                         Point p1 = new Point(p.y, p.x);
 
                         Point pr = shiftCoord(convertCoord(p1));
-                        if (attribute.style == BarStyle.Series)
+                        if (attribute.style == BarStyle.Parallel)
                         {
                             getSeriesPosition(item, reihe, itemWidth, attribute.width, nseries, out series_pos);
                         }
@@ -1149,7 +1149,7 @@ namespace Sakura.GW.Lib.GraphChart
 
             // その系列の中の分割数
             double itemWidth = 0;
-            if (attribute.style == BarStyle.Series)
+            if (attribute.style == BarStyle.Parallel)
             {
                 itemWidth = attribute.width * nseries + 1.0;
             }
@@ -1210,7 +1210,7 @@ namespace Sakura.GW.Lib.GraphChart
                         // unlike the vertical case.
                         Point p1 = shiftCoord(convertCoord(p));
 
-                        if (attribute.style == BarStyle.Series)
+                        if (attribute.style == BarStyle.Parallel)
                         {
                             getSeriesPosition(item, reihe, itemWidth, attribute.width, nseries, out series_pos);
                         }
@@ -1295,7 +1295,7 @@ namespace Sakura.GW.Lib.GraphChart
 
             // その系列の中の分割数
             double itemWidth = 0;
-            if (attribute.style == BarStyle.Series)
+            if (attribute.style == BarStyle.Parallel)
             {
                 itemWidth = attribute.width * nseries + 1.0;
             }
@@ -1360,7 +1360,7 @@ namespace Sakura.GW.Lib.GraphChart
 
                         Point p1 = shiftCoord(convertCoord(p));
 
-                        if (attribute.style == BarStyle.Series)
+                        if (attribute.style == BarStyle.Parallel)
                         {
                             getSeriesPosition(item, reihe, itemWidth, attribute.width, nseries, out series_pos);
                         }

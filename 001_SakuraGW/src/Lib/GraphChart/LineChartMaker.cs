@@ -930,7 +930,7 @@ namespace Sakura.GW.Lib.GraphChart
             long fontColor)
         {
             // NONE has no direction to step along, so nothing is drawn.
-            if (axis == Graph.AXIS.NONE)
+            if (axis == Graph.AXIS.Nothing)
             {
                 return false;
             }

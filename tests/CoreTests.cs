@@ -1,0 +1,82 @@
+using System.Threading;
+using Sakura.GW.AbstractLayer;
+using Sakura.GW.Lib;
+using Sakura.GW.Manager;
+using Xunit;
+
+namespace Sakura.GW.Tests
+{
+    /// <summary>
+    /// GraphWeaverCore with its DataMng and GraphMng threads, answering a master queue.
+    /// </summary>
+    public class CoreTests
+    {
+        static Message Run(SheetInfo sheet, GraphWeaverCore.CommId commId)
+        {
+            MsgQueue master = new MsgQueue("Master");
+            GraphWeaverCore core = new GraphWeaverCore(master, null);
+            core.startThread();
+            try
+            {
+                GraphWeaverCore.GraphWeaverCoreCommand command = new GraphWeaverCore.GraphWeaverCoreCommand(sheet, null);
+                command.commId = commId;
+                Assert.True(core.receiveQueue.sendMessage("Master", core.ID, Message.makeCommand(Message.CommandId.Process), ErrorID.NoError, command));
+                Message msg;
+                Assert.True(master.getMsgEvent().WaitOne(10000));
+                Assert.True(master.receiveMessage(out msg));
+                return msg;
+            }
+            finally
+            {
+                core.stopThread();
+            }
+        }
+
+        static SheetInfo Sheet(params string[] files)
+        {
+            SheetInfo sheet = new SheetInfo(null, "Output1");
+            Charts.Request(GraphType.LineChart, "Output1", files).CopyTo(null, sheet);
+            return sheet;
+        }
+
+        [Fact]
+        public void DataAndGraphLoadOfTwoCsvSeriesBuildsOneVertexPerRow()
+        {
+            string dir = Charts.Folder();
+            SheetInfo sheet = Sheet(Charts.Csv(dir, "a.csv", "1,10", "2,20", "3,30"),
+                                    Charts.Csv(dir, "b.csv", "1,50", "2,40"));
+
+            Message msg = Run(sheet, GraphWeaverCore.CommId.DataLoad | GraphWeaverCore.CommId.GraphLoad);
+
+            Assert.True(Message.isProcResponse(msg.MsgId, Message.CommandId.Process));
+            Assert.True(Message.isSuccess(msg.MsgId));
+            Assert.Equal(ErrorID.NoError, msg.eErrorID);
+            Assert.Equal(3, sheet.GetVertexList(0).Count);
+            Assert.Equal(2, sheet.GetVertexList(1).Count);
+        }
+
+        [Fact]
+        public void CsvFieldThatIsNotANumberFailsWithDataFormatError()
+        {
+            string dir = Charts.Folder();
+            SheetInfo sheet = Sheet(Charts.Csv(dir, "bad.csv", "1,10", "2,abc"));
+
+            Message msg = Run(sheet, GraphWeaverCore.CommId.DataLoad | GraphWeaverCore.CommId.GraphLoad);
+
+            Assert.False(Message.isSuccess(msg.MsgId));
+            Assert.Equal(ErrorID.DataFormatError, msg.eErrorID);
+        }
+
+        [Fact]
+        public void StopThreadReturnsOnceTerminateReachesEveryThread()
+        {
+            GraphWeaverCore core = new GraphWeaverCore(new MsgQueue("Master"), null);
+            Thread thread = core.startThread();
+            Thread stopper = new Thread(core.stopThread);
+            stopper.Start();
+            Assert.True(stopper.Join(10000));
+            Assert.False(thread.IsAlive);
+            Assert.Equal(ManagerStatus.Terminated, core.status);
+        }
+    }
+}
