@@ -208,6 +208,53 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
         }
 
         /// <summary>
+        /// 文書を開く
+        /// </summary>
+        /// <param name="docList">ドキュメントリスト</param>
+        /// <param name="fullPath">開くドキュメントパス</param>
+        public bool openDocument(DocumentList docList, string fullPath, out string docName, out long index)
+        {
+            index = -1;
+            lock (syncObj)
+            {
+                object doc = this.DrawClass.openDocument(fullPath, out docName);
+                if ((doc != null) && (docList.Add(doc, fullPath, out index) == true))
+                {
+                    docList.GetDocumentInfo(index).docName = docName;
+                    return true;
+                }
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 既存文書の引継ぎ：登録済みの文書はそのインデックスを返す
+        /// </summary>
+        /// <param name="docList">ドキュメントリスト</param>
+        /// <param name="handleDoc">文書ハンドル</param>
+        public bool takeoverDocument(DocumentList docList, object handleDoc, string docName, out string fullPath, out long index)
+        {
+            lock (syncObj)
+            {
+                DocumentInfo docInfo = docList.GetDocumentInfo(handleDoc);
+                if (docInfo == null)
+                {
+                    if ((this.DrawClass.initializeDocument(handleDoc, out fullPath) == false)
+                     || (docList.Add(handleDoc, fullPath, out index) == false))
+                    {
+                        index = -1;
+                        return false;
+                    }
+                    docInfo = docList.GetDocumentInfo(index);
+                    docInfo.docName = docName;
+                }
+                index = docInfo.indexDoc;
+                fullPath = docInfo.fullPath;
+                return true;
+            }
+        }
+
+        /// <summary>
         /// ドキュメント保存
         /// </summary>
         /// <param name="docList">ドキュメントリスト情報</param>
@@ -329,6 +376,29 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
                         {
                             return true;
                         }
+                    }
+                }
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// ページ作成：空のページ名には作成したページの名前が入る
+        /// </summary>
+        /// <param name="docList">文書リスト情報</param>
+        /// <param name="docIndex">文書インデックス</param>
+        /// <param name="pageName">ページ名</param>
+        public bool createPage(DocumentList docList, long docIndex, ref string pageName)
+        {
+            lock (syncObj)
+            {
+                DocumentInfo docInfo = docList.GetDocumentInfo(docIndex);
+                if (docInfo != null)
+                {
+                    object pageHandle = this.DrawClass.createPage(docInfo.handleDoc, ref pageName);
+                    if (pageHandle != null)
+                    {
+                        return docInfo.AddPage(pageHandle, pageName);
                     }
                 }
                 return false;
