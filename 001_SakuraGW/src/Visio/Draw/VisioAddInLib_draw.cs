@@ -919,7 +919,7 @@ namespace Sakura.GW.Visio.Draw
 							}
 							if (visShape != null
 								&& setShapePin(visShape, pointAttr.CenterPosition, pointAttr.UnitStr, "", "")
-								&& setShapeSize(visShape, (double)pointAttr.Size, (double)pointAttr.Size, pointAttr.UnitStr))
+								&& setShapeSize(visShape, pointAttr.Size.Value, pointAttr.Size.Value, pointAttr.UnitStr))
 							{
 								if (pointAttr.FormType == PointAttribute.FormTypes.Cross)
 								{
@@ -1755,9 +1755,9 @@ namespace Sakura.GW.Visio.Draw
 					idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 					idList.Add((short)Visio.VisRowIndices.visRowLine);
 					idList.Add((short)Visio.VisCellIndices.visLinePattern);
-					// A transparent colour forces the line pattern to NON so no line is drawn.
+					// A transparent colour forces the line pattern to None so no line is drawn.
 					// Otherwise the FormTypes enum value is written as its number.
-					strList.Add(string.Format("{0:d}", trans ? LineAttribute.FormTypes.NON : LineAttr.FormType));
+					strList.Add(string.Format("{0:d}", trans ? LineAttribute.FormTypes.None : LineAttr.FormType));
 
 					idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 					idList.Add((short)Visio.VisRowIndices.visRowLine);
@@ -1801,7 +1801,7 @@ namespace Sakura.GW.Visio.Draw
 				idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 				idList.Add((short)Visio.VisRowIndices.visRowLine);
 				idList.Add((short)Visio.VisCellIndices.visLinePattern);
-				strList.Add(string.Format("{0:d}", trans ? LineAttribute.FormTypes.NON : visting.FormType));
+				strList.Add(string.Format("{0:d}", trans ? LineAttribute.FormTypes.None : visting.FormType));
 
 				idList.Add((short)IdList.GetValue(i));
 				idList.Add((short)Visio.VisSectionIndices.visSectionObject);
