@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Sakura.GW.AbstractLayer;
 
-namespace Sakura.GW.Tests
+namespace Tests
 {
     /// <summary>
     /// Writes CSV series into a fresh folder and fills a GraphWeaverData the way the add-in does.

@@ -4,7 +4,7 @@ using Sakura.GW.Lib;
 using Sakura.GW.Manager;
 using Xunit;
 
-namespace Sakura.GW.Tests
+namespace Tests
 {
     /// <summary>
     /// GraphWeaverCore with its DataMng and GraphMng threads, answering a master queue.

@@ -1151,18 +1151,36 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
                 return ErrorID.InternalError;
             }
 
-            //頂点削除////
-            List<VertexItem> list = sheetInfo.GetVertexList(0);
-            DrawAttribute drawAttr = new DrawAttribute(sheetInfo.handlePage);
-            StringAttribute strAttr = new StringAttribute();
-            object handle=null;
-
-            if (list != null)
+            for (int i = 0; i < sheetInfo.GetSeriesNo(); i++)
             {
-                List<LineItem> linelist = sheetInfo.GetPointLineList(0);
-                if (linelist != null)
+                //頂点削除////
+                List<VertexItem> list = sheetInfo.GetVertexList(i);
+                DrawAttribute drawAttr = new DrawAttribute(sheetInfo.handlePage);
+                StringAttribute strAttr = new StringAttribute();
+                object handle=null;
+
+                if (list != null)
                 {
-                    foreach (LineItem item in linelist)
+                    List<LineItem> linelist = sheetInfo.GetPointLineList(i);
+                    if (linelist != null)
+                    {
+                        foreach (LineItem item in linelist)
+                        {
+                            if (item != null && item.Handle != null)
+                            {
+                                if (!DrawClass.clearObject(drawAttr.pageHandle, item.Handle))
+                                {
+                                    return ErrorID.DrawInternalError;
+                                }
+                                // handle is always null here, so this clears the line handle in the
+                                // same way as the vertices below.
+                                item.Handle = handle;
+                            }
+                        }
+                    }
+
+
+                    foreach (VertexItem item in list)
                     {
                         if (item != null && item.Handle != null)
                         {
@@ -1170,27 +1188,12 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
                             {
                                 return ErrorID.DrawInternalError;
                             }
-                            // handle is always null here, so this clears the line handle in the
-                            // same way as the vertices below.
-                            item.Handle = handle;
+                            item.Handle = null;
                         }
-                    }
-                }
 
-
-                foreach (VertexItem item in list)
-                {
-                    if (item != null && item.Handle != null)
-                    {
-                        if (!DrawClass.clearObject(drawAttr.pageHandle, item.Handle))
-                        {
-                            return ErrorID.DrawInternalError;
-                        }
-                        item.Handle = null;
                     }
 
                 }
-
             }
             return ErrorID.NoError;
         }
@@ -1327,21 +1330,24 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
                 return ErrorID.InternalError;
             }
 
-            //頂点削除////
-            List<BarItem> list = sheetInfo.GetBarList(0);
-            DrawAttribute drawAttr = new DrawAttribute(sheetInfo.handlePage);
-            StringAttribute strAttr = new StringAttribute();
-            if (list != null)
+            for (int i = 0; i < sheetInfo.GetSeriesNo(); i++)
             {
-                foreach (BarItem item in list)
+                //頂点削除////
+                List<BarItem> list = sheetInfo.GetBarList(i);
+                DrawAttribute drawAttr = new DrawAttribute(sheetInfo.handlePage);
+                StringAttribute strAttr = new StringAttribute();
+                if (list != null)
                 {
-                    if (item != null && item.Handle != null)
+                    foreach (BarItem item in list)
                     {
-                        if (!DrawClass.clearObject(drawAttr.pageHandle, item.Handle))
+                        if (item != null && item.Handle != null)
                         {
-                            return ErrorID.DrawInternalError;
+                            if (!DrawClass.clearObject(drawAttr.pageHandle, item.Handle))
+                            {
+                                return ErrorID.DrawInternalError;
+                            }
+                            item.Handle = null;
                         }
-                        item.Handle = null;
                     }
                 }
             }

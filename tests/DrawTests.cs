@@ -1,0 +1,203 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Sakura.GW.AbstractLayer;
+using Sakura.GW.Lib;
+using Xunit;
+using Visio = Microsoft.Office.Interop.Visio;
+using Cmd = Sakura.GW.AbstractLayer.GraphWeaverData.CommandID;
+
+namespace Tests
+{
+    /// <summary>
+    /// The library's jobs through GraphWeaverMng on the Visio stand-in.
+    /// </summary>
+    public class DrawTests
+    {
+        static Listed Label(List<Listed> shapes, string text)
+        {
+            return shapes.Single(x => x.Text == text && x.Is("Rectangele"));
+        }
+
+        static List<Point> Points(params double[] xy)
+        {
+            List<Point> points = new List<Point>();
+            for (int i = 0; i < xy.Length; i += 2)
+            {
+                points.Add(new Point(xy[i], xy[i + 1], 0));
+            }
+            return points;
+        }
+
+        static void AtTicks(List<Listed> shapes, Listed point, string x, string y)
+        {
+            Assert.Equal(Label(shapes, x).Mm("PinX"), point.Mm("PinX"));
+            Assert.Equal(Label(shapes, y).Mm("PinY"), point.Mm("PinY"));
+        }
+
+        [Fact]
+        public void LineChartDrawsTitleAxesTicksPointsAndGluedLines()
+        {
+            using (Session s = new Session())
+            {
+                string dir = Charts.Folder();
+                Assert.Equal(ErrorID.NoError, s.Do(Charts.Request(GraphType.LineChart, "Output1",
+                    Charts.Csv(dir, "a.csv", "2,20", "4,40", "6,60"), Charts.Csv(dir, "b.csv", "2,80", "8,40")), Cmd.drawGraphAll));
+
+                List<Listed> shapes = s.Shapes();
+                Assert.Contains(shapes, x => x.Text == "Title");
+                Assert.Equal(2, shapes.Count(x => x.Cells.ContainsKey("EndArrow")));
+                Assert.Equal(10, shapes.Count(x => x.Is("StraightLine") && !x.Cells["BeginX"].Contains("!")));
+                List<Listed> points = shapes.Where(x => x.Is("Circle")).ToList();
+                Assert.Equal(5, points.Count);
+                AtTicks(shapes, points[1], "4", "40");
+                AtTicks(shapes, points[4], "8", "40");
+                List<Listed> glued = shapes.Where(x => x.Is("StraightLine") && x.Cells["BeginX"].Contains("!")).ToList();
+                Assert.Equal(3, glued.Count);
+                Assert.Contains(points[0].Name + "!", glued[0].Cells["BeginX"]);
+                Assert.Contains(points[1].Name + "!", glued[0].Cells["EndX"]);
+                Assert.Contains(points[3].Name + "!", glued[2].Cells["BeginX"]);
+                Assert.Contains(points[4].Name + "!", glued[2].Cells["EndX"]);
+            }
+        }
+
+        [Fact]
+        public void BarChartDrawsOneBarPerValueSizedFromTheValue()
+        {
+            using (Session s = new Session())
+            {
+                string dir = Charts.Folder();
+                Assert.Equal(ErrorID.NoError, s.Do(Charts.Request(GraphType.BarChart, "Output1",
+                    Charts.Csv(dir, "a.csv", "20,1", "40,2", "60,3"), Charts.Csv(dir, "b.csv", "40,1", "80,2")), Cmd.drawGraphAll));
+
+                List<Listed> shapes = s.Shapes();
+                List<Listed> bars = shapes.Where(x => x.Cells.ContainsKey("FillForegnd")).ToList();
+                string[] values = { "20", "40", "60", "40", "80" };
+                Assert.Equal(values.Length, bars.Count);
+                for (int i = 0; i < bars.Count; i++)
+                {
+                    Assert.Equal(4, bars[i].Mm("Width"));
+                    Assert.Equal(Label(shapes, values[i]).Mm("PinY") - bars[i].Mm("PinY"), bars[i].Mm("Height"), 6);
+                    Assert.Contains(i < 3 ? "RGB(255,0,0)" : "RGB(0,255,0)", bars[i].Cells["FillForegnd"]);
+                }
+            }
+        }
+
+        [Fact]
+        public void RedrawGraphPointMovesTheSamePointShapesToTheNewRows()
+        {
+            using (Session s = new Session())
+            {
+                GraphWeaverData data = Charts.Request(GraphType.LineChart, "Output1", "", "");
+                data.SetDataRowData(0, Points(2, 20));
+                data.SetDataRowData(1, Points(4, 40));
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.drawGraphAll));
+                int[] ids = s.Shapes().Where(x => x.Is("Circle")).Select(x => x.Id).ToArray();
+
+                data.SetDataRowData(0, Points(6, 60));
+                data.SetDataRowData(1, Points(8, 80));
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.redrawGraphPoint));
+
+                List<Listed> shapes = s.Shapes();
+                List<Listed> points = shapes.Where(x => x.Is("Circle")).ToList();
+                Assert.Equal(ids, points.Select(x => x.Id).ToArray());
+                AtTicks(shapes, points[0], "6", "60");
+                AtTicks(shapes, points[1], "8", "80");
+            }
+        }
+
+        [Fact]
+        public void AbortWhileADrawRunsAnswersProcAbort()
+        {
+            using (Session s = new Session())
+            {
+                string dir = Charts.Folder();
+                string[] rows = Enumerable.Range(0, 999).Select(i => (i % 10) + "," + (i % 100)).ToArray();
+                GraphWeaverData data = Charts.Request(GraphType.LineChart, "Output1",
+                    Charts.Csv(dir, "a.csv", rows), Charts.Csv(dir, "b.csv", rows));
+                data.SetCommand(Cmd.drawGraphAll);
+                Assert.True(s.Mng.DoCommand(s.Doc, data));
+                ErrorID e;
+                do
+                {
+                    data.SetCommand(Cmd.Abort);
+                    s.Mng.DoCommand(s.Doc, data);
+                }
+                while (!s.Responses.TryTake(out e, 5));
+                Assert.Equal(ErrorID.ProcAbort, e);
+            }
+        }
+
+        [Fact]
+        public void DeleteGraphEmptiesThePageAndTheBuiltChartDrawsAgain()
+        {
+            using (Session s = new Session())
+            {
+                string dir = Charts.Folder();
+                GraphWeaverData data = Charts.Request(GraphType.LineChart, "Output1",
+                    Charts.Csv(dir, "a.csv", "2,20", "4,40", "6,60"), Charts.Csv(dir, "b.csv", "2,80", "8,40"));
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.drawGraphAll));
+                int drawn = s.Shapes().Count;
+
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.deleteGraph));
+                Assert.Empty(s.Shapes());
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.drawGraph));
+                Assert.Equal(drawn, s.Shapes().Count);
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.redrawGraph));
+                Assert.Equal(drawn, s.Shapes().Count);
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.deletePoint));
+                Assert.DoesNotContain(s.Shapes(), x => x.Is("Circle"));
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.drawPoint));
+                Assert.Equal(5, s.Shapes().Count(x => x.Is("Circle")));
+            }
+        }
+
+        [Fact]
+        public void DocumentsAndPagesAreTakenOverOpenedClosedAndDeleted()
+        {
+            using (Session s = new Session())
+            {
+                string name = "", path = "";
+                long first = -1, second = -1;
+                Assert.True(s.Mng.takeoverDocument(s.App.ActiveDocument, ref name, ref path, ref first));
+                Assert.True(s.Mng.takeoverDocument(s.App.ActiveDocument, ref name, ref path, ref second));
+                Assert.Equal(s.Doc, first);
+                Assert.Equal(first, second);
+                Assert.True(s.Mng.takeoverPage(s.Doc, "Page-1"));
+
+                string file = Path.Combine(Charts.Folder(), "saved.vsd");
+                Assert.True(s.Mng.saveDocument(s.Doc, file));
+                Assert.True(s.Mng.closeDocument(s.Doc));
+                Assert.False(s.Mng.closeDocument(s.Doc));
+
+                string docName = "";
+                long opened = -1;
+                Assert.True(s.Mng.openDocument(file, ref docName, ref opened));
+                Assert.Equal("saved.vsd", docName);
+                Assert.True(s.Mng.takeoverPage(opened, "Output1"));
+                GraphWeaverData data = Charts.Request(GraphType.LineChart, "Output1", "");
+                Assert.True(s.Mng.deletePage(opened, "Output1"));
+                Assert.False(s.Mng.DoCommand(opened, data));
+                Assert.Null(s.App.ActiveDocument.Pages["Output1"]);
+
+                Assert.True(s.Mng.deleteDocument(file));
+                Assert.False(File.Exists(file));
+                Assert.False(s.Mng.closeDocument(opened));
+            }
+        }
+
+        [Fact]
+        public void QuitReachesVisioClosedFuncAndStopReturns()
+        {
+            Session s = new Session();
+            bool closed = false;
+            s.Mng.VisioClosedFunc += () => closed = true;
+            s.App.Quit();
+            Assert.True(closed);
+            Thread stopper = new Thread(s.Mng.stop);
+            stopper.Start();
+            Assert.True(stopper.Join(10000));
+        }
+    }
+}
