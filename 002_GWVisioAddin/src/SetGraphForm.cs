@@ -328,7 +328,7 @@ namespace GW_VisioAddin
                 // non-numeric bar width throws from those paths.
                 dataCl.DataSet.barPack[i].width = double.Parse(BarWidthTextBox.Text);
                 dataCl.DataSet.barPack[i].type = (BarType)(this.dataCl.barType + 1);
-                dataCl.DataSet.barPack[i].style = BarStyle.Filled;
+                dataCl.DataSet.barPack[i].style = BarStyle.Normal;
             }
 
             // Page
@@ -1050,7 +1050,7 @@ namespace GW_VisioAddin
                 case AxisArrowStyle.Heads:
                     axisOptionForm.ArrowStyleHeadsRadioButton.Checked = true;
                     break;
-                case AxisArrowStyle.Noheads:
+                case AxisArrowStyle.NoHeads:
                     axisOptionForm.ArrowStyleNoheadsRadioButton.Checked = true;
                     break;
             }
@@ -1079,16 +1079,16 @@ namespace GW_VisioAddin
             // The order here must match the item order of every colour combo box, because the
             // result is used directly as SelectedIndex. The write-back side adds 1 to get the
             // ColorIndex, so this list must also follow ColorIndex order starting at 1.
-            RGB[] colLst = new RGB[10] {	new RGB(ColorIndex.Black),
+            RGB[] colLst = new RGB[10] {	new RGB(ColorIndex.Transparence),
+                                        new RGB(ColorIndex.White),
+                                        new RGB(ColorIndex.Black),
                                         new RGB(ColorIndex.Red),
                                         new RGB(ColorIndex.Green),
                                         new RGB(ColorIndex.Blue),
                                         new RGB(ColorIndex.Yellow),
+                                        new RGB(ColorIndex.Brown),
                                         new RGB(ColorIndex.Cyan),
-                                        new RGB(ColorIndex.Magenta),
-                                        new RGB(ColorIndex.White),
-                                        new RGB(ColorIndex.DarkGray),
-                                        new RGB(ColorIndex.LightGray)};
+                                        new RGB(ColorIndex.Magenta)};
             int index = 0;
             foreach (RGB cl in colLst)
             {
@@ -1122,7 +1122,7 @@ namespace GW_VisioAddin
             }
             else if (axisOptionForm.ArrowStyleNoheadsRadioButton.Checked == true)
             {
-                axisSetOption.arrowStyle = AxisArrowStyle.Noheads;
+                axisSetOption.arrowStyle = AxisArrowStyle.NoHeads;
             }
             axisSetOption.max = Double.Parse(axisOptionForm.AxisOptionMaxTextBox.Text);
             axisSetOption.min = Double.Parse(axisOptionForm.AxisOptionMinTextBox.Text);
@@ -1143,7 +1143,7 @@ namespace GW_VisioAddin
         private void initialValSet()
         {
             dataCl.AxisX.bEnable = true;
-            dataCl.AxisX.axisSpec = AxisSpec.X;
+            dataCl.AxisX.axisSpec = AxisSpec.AxisX;
             dataCl.AxisX.arrowStyle = AxisArrowStyle.Head;
             dataCl.AxisX.min = 0;
             dataCl.AxisX.max = 100;
@@ -1164,7 +1164,7 @@ namespace GW_VisioAddin
             dataCl.AxisX.additionalLine2.mTicColor = new RGB(ColorIndex.Green);
             //Y
             axisCopy(dataCl.AxisY, dataCl.AxisX);
-            dataCl.AxisY.axisSpec = AxisSpec.Y;
+            dataCl.AxisY.axisSpec = AxisSpec.AxisY;
             dataCl.AxisY.title = "Y";
             // The default series colours are ColorIndex i + 3, except that the fifth series uses 8
             // instead of 7. For example, series 0 through 4 get 3, 4, 5, 6 and 8.
@@ -1175,7 +1175,7 @@ namespace GW_VisioAddin
                 if (i == 4) clIndex = 8;
                 RGB cl1 = new RGB((ColorIndex)clIndex);
                 dataCl.DataSet.dataName[i] = "";
-                dataCl.DataSet.barPack[i].style = BarStyle.Filled;
+                dataCl.DataSet.barPack[i].style = BarStyle.Normal;
                 dataCl.DataSet.barPack[i].type = (BarType)dataCl.barType;
                 dataCl.DataSet.barPack[i].barColor = cl1;
                 dataCl.DataSet.barPack[i].width = 8;

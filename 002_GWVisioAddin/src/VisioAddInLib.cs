@@ -33,7 +33,7 @@ namespace GW_VisioAddin
     private long docIndex = -1;
     public Boolean bExecuting = false;
     private Process procForm = null;
-    public ErrorID eGWErrorID = ErrorID.eError_none;
+    public ErrorID eGWErrorID = ErrorID.NoError;
 
     public Boolean dataEnd = false;
     public class dynamicDataClass
@@ -60,7 +60,7 @@ namespace GW_VisioAddin
 
     /// <summary>
     /// Called by the manager when a command completes. In live mode it reads the next row after the
-    /// set interval and issues an adding-data command, so each response drives the next step until
+    /// set interval and issues a redraw-point command, so each response drives the next step until
     /// every file is exhausted; bExecuting stays true only while another command is in flight.
     /// </summary>
     public void CallbackFunc(ErrorID eErrorID)
@@ -82,7 +82,7 @@ namespace GW_VisioAddin
 
           if (!dataEnd)
           {
-            mngInfo.SetCommand(GraphWeaverData.CommandID.eCmd_addingData);
+            mngInfo.SetCommand(GraphWeaverData.CommandID.redrawGraphPoint);
             // bExecuting is reset to true only when the manager accepts the command; a rejected
             // command leaves the value set by earlier code.
             if (this.visioManager.DoCommand(docIndex, mngInfo))
@@ -122,6 +122,7 @@ namespace GW_VisioAddin
 
     private void setEventHandler()
     {
+      myFirstCommBtn.Click += new Microsoft.Office.Core._CommandBarButtonEvents_ClickEventHandler(myFirstCommBtn_Click);
     }
 
 
@@ -179,14 +180,15 @@ namespace GW_VisioAddin
 
         GraphWeaverData.CommandID commandID;
 
-        // ExecCommSpec 0 selects the create-new command; any other value selects plain create.
+        // Both command choices draw the whole graph (data, graph and draw stages); the command combo
+        // box offers only the first.
         if (setGraphForm.ExecCommSpec == 0)
         {
-          commandID = GraphWeaverData.CommandID.eCmd_createNew;
+          commandID = GraphWeaverData.CommandID.drawGraphAll;
         }
         else
         {
-          commandID = GraphWeaverData.CommandID.eCmd_create;
+          commandID = GraphWeaverData.CommandID.drawGraphAll;
         }
 
 
@@ -194,7 +196,7 @@ namespace GW_VisioAddin
         {
           // 新規ドキュメント作成
           docName = setGraphForm.procDataCl.docName;
-          if (visioManager.createDocument("", ref docIndex))
+          if (visioManager.createDocument("", out docIndex))
           {
             pageName = setGraphForm.procDataCl.pageName;
             // In a new document, a page of the requested name is taken over if one exists; only
@@ -387,7 +389,7 @@ namespace GW_VisioAddin
           mngInfo.SetGraphAxisPack(setGraphForm.procDataCl.AxisX);
           mngInfo.SetGraphAxisPack(setGraphForm.procDataCl.AxisY);
 
-          if (setGraphForm.procDataCl.graphType == (int)GraphType.graph_SCATTER)
+          if (setGraphForm.procDataCl.graphType == (int)GraphType.LineChart)
           {
             for (int ix = 0; ix < setGraphForm.seriesNo; ix++)
             {
@@ -397,7 +399,7 @@ namespace GW_VisioAddin
               }
             }
           }
-          else if (setGraphForm.procDataCl.graphType == (int)GraphType.graph_BAR)
+          else if (setGraphForm.procDataCl.graphType == (int)GraphType.BarChart)
           {
             for (int ix = 0; ix < setGraphForm.seriesNo; ix++)
             {
@@ -460,7 +462,7 @@ namespace GW_VisioAddin
     {
       if (((Process)sender).bAbort)
       {
-        mngInfo.SetCommand(GraphWeaverData.CommandID.eCmd_Cancel);
+        mngInfo.SetCommand(GraphWeaverData.CommandID.Abort);
         visioManager.DoCommand(docIndex, mngInfo);
 
         if (setGraphForm.procDataCl.Dynamic_Graph)
@@ -580,13 +582,13 @@ namespace GW_VisioAddin
         else
         {
           dValue_Y = dValue;
-          if (setGraphForm.procDataCl.graphType == (int)GraphType.graph_SCATTER)
+          if (setGraphForm.procDataCl.graphType == (int)GraphType.LineChart)
           {
             Sakura.GW.Lib.Point point;
             point = new Sakura.GW.Lib.Point(dValue_X, dValue_Y);
             dynamicData[inIndex].pointList.Add(point);
           }
-          else if (setGraphForm.procDataCl.graphType == (int)GraphType.graph_BAR)
+          else if (setGraphForm.procDataCl.graphType == (int)GraphType.BarChart)
           {
             Sakura.GW.Lib.Point point;
             // For bar graphs only the first value of each pair is used; the second value is read
