@@ -68,10 +68,40 @@ namespace Tests
         }
 
         [Fact]
+        public void ASecondRequestWhileOneRunsIsRefusedWithProcLimitOver()
+        {
+            string dir = Charts.Folder();
+            SheetInfo sheet = Sheet(Charts.Csv(dir, "a.csv", "1,10"));
+            MsgQueue master = new MsgQueue("Master");
+            GraphWeaverCore core = new GraphWeaverCore(master, null);
+            GraphWeaverCore.GraphWeaverCoreCommand command = new GraphWeaverCore.GraphWeaverCoreCommand(sheet, null);
+            command.commId = GraphWeaverCore.CommId.DataLoad | GraphWeaverCore.CommId.GraphLoad;
+            // Both requests are queued before the core starts, so the second arrives while the first runs.
+            core.receiveQueue.sendMessage("Master", core.ID, Message.makeCommand(Message.CommandId.Process), ErrorID.NoError, command);
+            core.receiveQueue.sendMessage("Master", core.ID, Message.makeCommand(Message.CommandId.Process), ErrorID.NoError, command);
+            core.startThread();
+            try
+            {
+                Message msg;
+                Assert.True(master.getMsgEvent().WaitOne(10000));
+                Assert.True(master.receiveMessage(out msg));
+                Assert.Equal(ErrorID.ProcLimitOver, msg.eErrorID);
+                Assert.True(SpinWait.SpinUntil(() => master.receiveMessage(out msg), 10000));
+                Assert.Equal(ErrorID.NoError, msg.eErrorID);
+            }
+            finally
+            {
+                core.stopThread();
+            }
+        }
+
+        [Fact]
         public void StopThreadReturnsOnceTerminateReachesEveryThread()
         {
             GraphWeaverCore core = new GraphWeaverCore(new MsgQueue("Master"), null);
             Thread thread = core.startThread();
+            // As GraphWeaverMng does, the core is stopped only after it has started its workers.
+            Assert.True(SpinWait.SpinUntil(() => core.status == ManagerStatus.Waiting, 10000));
             Thread stopper = new Thread(core.stopThread);
             stopper.Start();
             Assert.True(stopper.Join(10000));

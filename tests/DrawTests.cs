@@ -188,6 +188,34 @@ namespace Tests
         }
 
         [Fact]
+        public void LiveUpdateWithAnotherPointCountIsRefused()
+        {
+            using (Session s = new Session())
+            {
+                GraphWeaverData data = Charts.Request(GraphType.LineChart, "Output1", "");
+                data.SetDataRowData(0, Points(2, 20));
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.drawGraphAll));
+                data.SetDataRowData(0, Points(4, 40, 6, 60));
+                Assert.Equal(ErrorID.GraphFormatError, s.Do(data, Cmd.redrawGraphPoint));
+            }
+        }
+
+        [Theory]
+        [InlineData(Quadrant.Quadrant1, 1)]
+        [InlineData(Quadrant.QuadrantAll, 2)]
+        public void PointsOutsideTheChosenQuadrantAreNotDrawn(Quadrant quadrant, int drawn)
+        {
+            using (Session s = new Session())
+            {
+                GraphWeaverData data = Charts.Request(GraphType.LineChart, "Output1", "");
+                data.SetGraphImageLimit(quadrant);
+                data.SetDataRowData(0, Points(2, 20, -2, -20));
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.drawGraphAll));
+                Assert.Equal(drawn, s.Shapes().Count(x => x.Is("Circle")));
+            }
+        }
+
+        [Fact]
         public void QuitReachesVisioClosedFuncAndStopReturns()
         {
             Session s = new Session();

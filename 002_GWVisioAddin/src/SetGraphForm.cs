@@ -1285,6 +1285,7 @@ namespace GW_VisioAddin
         {
             axis_to.bEnable = axis_from.bEnable;
             axis_to.axisSpec = axis_from.axisSpec;
+            axis_to.arrowStyle = axis_from.arrowStyle;
             axis_to.min = axis_from.min;
             axis_to.max = axis_from.max;
             axis_to.tickness = axis_from.tickness;
@@ -1320,11 +1321,11 @@ namespace GW_VisioAddin
             {
                 return;
             }
-            // Until the settings have a file name, the title placeholder is used. It is joined
-            // directly onto the current directory with no separator between them.
+            // Until the settings have a file name, the title placeholder is used, in the current
+            // directory.
             if (dataCl.selectedFileName == GW_VisioAddin.Properties.Resources.NoTitle)
             {
-                dataCl.selectedFileName = IO.Directory.GetCurrentDirectory() + dataCl.selectedFileName;
+                dataCl.selectedFileName = IO.Path.Combine(IO.Directory.GetCurrentDirectory(), dataCl.selectedFileName);
             }
             PutDataClass();
         }

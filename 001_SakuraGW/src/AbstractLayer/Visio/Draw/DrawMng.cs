@@ -449,7 +449,7 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
                 {
                     // new Thread never returns null, so this path always registers and starts the
                     // worker.
-                    var thread = new Thread(doDrawing);
+                    var thread = new Thread(drawWorker);
                     if (thread != null)
                     {
                         // The page handle's ToString is used only to give the worker a readable
@@ -574,6 +574,23 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
                 UnitStr = UnitStr
             };
         }
+        /// <summary>
+        /// Thread entry of a draw worker. An abort, also one that framework code it interrupted
+        /// has wrapped, ends here and the thread returns normally: under Mono, a thread that ends
+        /// by an abort exception can crash the process.
+        /// </summary>
+        private void drawWorker(object objInfo)
+        {
+            try
+            {
+                doDrawing(objInfo);
+            }
+            catch (Exception) when ((Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) != 0)
+            {
+                Thread.ResetAbort();
+            }
+        }
+
         /// <summary>
         /// A vertical segment (equal x) gives 0; a horizontal one gives -90; anything else also
         /// gives 0. A zero-length segment takes the first branch and gives 0.
