@@ -15,11 +15,6 @@ namespace Tests
     /// </summary>
     public class DrawTests
     {
-        static Listed Label(List<Listed> shapes, string text)
-        {
-            return shapes.Single(x => x.Text == text && x.Is("Rectangele"));
-        }
-
         static List<Point> Points(params double[] xy)
         {
             List<Point> points = new List<Point>();
@@ -28,12 +23,6 @@ namespace Tests
                 points.Add(new Point(xy[i], xy[i + 1], 0));
             }
             return points;
-        }
-
-        static void AtTicks(List<Listed> shapes, Listed point, string x, string y)
-        {
-            Assert.Equal(Label(shapes, x).Mm("PinX"), point.Mm("PinX"));
-            Assert.Equal(Label(shapes, y).Mm("PinY"), point.Mm("PinY"));
         }
 
         [Fact]
@@ -51,8 +40,8 @@ namespace Tests
                 Assert.Equal(10, shapes.Count(x => x.Is("StraightLine") && !x.Cells["BeginX"].Contains("!")));
                 List<Listed> points = shapes.Where(x => x.Is("Circle")).ToList();
                 Assert.Equal(5, points.Count);
-                AtTicks(shapes, points[1], "4", "40");
-                AtTicks(shapes, points[4], "8", "40");
+                Listed.AtTicks(shapes, points[1], "4", "40");
+                Listed.AtTicks(shapes, points[4], "8", "40");
                 List<Listed> glued = shapes.Where(x => x.Is("StraightLine") && x.Cells["BeginX"].Contains("!")).ToList();
                 Assert.Equal(3, glued.Count);
                 Assert.Contains(points[0].Name + "!", glued[0].Cells["BeginX"]);
@@ -78,7 +67,7 @@ namespace Tests
                 for (int i = 0; i < bars.Count; i++)
                 {
                     Assert.Equal(4, bars[i].Mm("Width"));
-                    Assert.Equal(Label(shapes, values[i]).Mm("PinY") - bars[i].Mm("PinY"), bars[i].Mm("Height"), 6);
+                    Assert.Equal(Listed.Label(shapes, values[i]).Mm("PinY") - bars[i].Mm("PinY"), bars[i].Mm("Height"), 6);
                     Assert.Contains(i < 3 ? "RGB(255,0,0)" : "RGB(0,255,0)", bars[i].Cells["FillForegnd"]);
                 }
             }
@@ -102,8 +91,8 @@ namespace Tests
                 List<Listed> shapes = s.Shapes();
                 List<Listed> points = shapes.Where(x => x.Is("Circle")).ToList();
                 Assert.Equal(ids, points.Select(x => x.Id).ToArray());
-                AtTicks(shapes, points[0], "6", "60");
-                AtTicks(shapes, points[1], "8", "80");
+                Listed.AtTicks(shapes, points[0], "6", "60");
+                Listed.AtTicks(shapes, points[1], "8", "80");
             }
         }
 

@@ -84,6 +84,19 @@ namespace Tests
             return Math.Round(parts[1] == "in" ? v * 25.4 : v, 6);
         }
 
+        /// <summary>The tick label with this text.</summary>
+        public static Listed Label(List<Listed> shapes, string text)
+        {
+            return shapes.Single(x => x.Text == text && x.Is("Rectangele"));
+        }
+
+        /// <summary>Asserts that the point sits at the positions of the tick labels x and y.</summary>
+        public static void AtTicks(List<Listed> shapes, Listed point, string x, string y)
+        {
+            Assert.Equal(Label(shapes, x).Mm("PinX"), point.Mm("PinX"));
+            Assert.Equal(Label(shapes, y).Mm("PinY"), point.Mm("PinY"));
+        }
+
         public static List<Listed> Page(string listing, string page)
         {
             List<Listed> shapes = new List<Listed>();
