@@ -152,7 +152,7 @@ namespace Sakura.GW.Visio.Draw
 			{
 				return true;
 			}
-			Visio.Page visPage = attrList[0].pageHandle as Visio.Page;
+			Visio.Page visPage = getCommonPage(attrList);
 			if (visPage == null)
 			{
 				return false;
@@ -170,12 +170,6 @@ namespace Sakura.GW.Visio.Draw
 
 				for (int i = 0; i < attrList.Count; i++)
 				{
-					// One DropManyU call places every point, so, as in drawTitleMany, every
-					// attribute has to target the same page.
-					if ((attrList[i].pageHandle as Visio.Page) != visPage)
-					{
-						return false;
-					}
 					PointAttribute pointAttr = attrList[i].getPointAttr();
 					dropIds.SetValue(getPointMaster(visPage, pointAttr.FormType), i);
 					dropPosList.Add(pointAttr.CenterPosition.InchX);
@@ -271,7 +265,7 @@ namespace Sakura.GW.Visio.Draw
 			{
 				return true;
 			}
-			Visio.Page visPage = attrList[0].pageHandle as Visio.Page;
+			Visio.Page visPage = getCommonPage(attrList);
 			if (visPage == null)
 			{
 				return false;
@@ -297,10 +291,6 @@ namespace Sakura.GW.Visio.Draw
 
 				for (int i = 0; i < attrList.Count; i++)
 				{
-					if ((attrList[i].pageHandle as Visio.Page) != visPage)
-					{
-						return false;
-					}
 					LineAttribute lineAttr = attrList[i].getLineAttr();
 					dropIds.SetValue(visMaster, i);
 					dropPosList.Add(lineAttr.StartPosition.InchX);
@@ -372,7 +362,7 @@ namespace Sakura.GW.Visio.Draw
 			{
 				return true;
 			}
-			Visio.Page visPage = attrList[0].pageHandle as Visio.Page;
+			Visio.Page visPage = getCommonPage(attrList);
 			if (visPage == null)
 			{
 				return false;
@@ -399,10 +389,6 @@ namespace Sakura.GW.Visio.Draw
 
 				for (int i = 0; i < attrList.Count; i++)
 				{
-					if ((attrList[i].pageHandle as Visio.Page) != visPage)
-					{
-						return false;
-					}
 					BarAttribute barAttr = attrList[i].getBarAttr();
 					// As in drawBar, an invalid bar is not drawn. Its handle stays null so that
 					// the handles still line up with attrList.
@@ -480,6 +466,23 @@ namespace Sakura.GW.Visio.Draw
 				return false;
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// The page that every attribute targets: one DropManyU call places every shape, so, as in
+		/// drawTitleMany, they have to share it. null when they do not.
+		/// </summary>
+		private Visio.Page getCommonPage(List<DrawAttribute> attrList)
+		{
+			Visio.Page visPage = attrList[0].pageHandle as Visio.Page;
+			foreach (DrawAttribute attr in attrList)
+			{
+				if ((attr.pageHandle as Visio.Page) != visPage)
+				{
+					return null;
+				}
+			}
+			return visPage;
 		}
 
 		/// <summary>
