@@ -143,6 +143,20 @@ namespace Tests
         }
 
         [Fact]
+        public void EraseDataDeletesTheLoadedSeriesFiles()
+        {
+            using (Session s = new Session())
+            {
+                string dir = Charts.Folder();
+                GraphWeaverData data = Charts.Request(GraphType.LineChart, "Output1",
+                    Charts.Csv(dir, "a.csv", "2,20"), Charts.Csv(dir, "b.csv", "4,40"));
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.loadData));
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.eraseData));
+                Assert.Empty(Directory.GetFiles(dir));
+            }
+        }
+
+        [Fact]
         public void DocumentsAndPagesAreTakenOverOpenedClosedAndDeleted()
         {
             using (Session s = new Session())

@@ -491,8 +491,8 @@ namespace Sakura.GW.Manager
 
             if (inst != null)
             {
-                // Dispose is called on a freshly created instance with no location set; a false
-                // result is reported as DeleteError.
+                // A false result is reported as DeleteError.
+                inst.SetLocation(path, filename);
                 if (inst.Dispose() == false)
                 {
                     err = DataError.DeleteError;
