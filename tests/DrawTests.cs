@@ -172,6 +172,7 @@ namespace Tests
                 string file = Path.Combine(Charts.Folder(), "saved.vsd");
                 Assert.True(s.Mng.saveDocument(s.Doc, file));
                 Assert.True(s.Mng.closeDocument(s.Doc));
+                Assert.Equal(0, s.App.AlertResponse);
                 Assert.False(s.Mng.closeDocument(s.Doc));
 
                 string docName = "";

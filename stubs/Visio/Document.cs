@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Text;
 
 namespace Microsoft.Office.Interop.Visio
@@ -13,12 +14,14 @@ namespace Microsoft.Office.Interop.Visio
     public class Document
     {
         internal bool hidden;
+        private readonly Application app;
+        private bool closed;
 
         public event EDocument_BeforeDocumentCloseEventHandler BeforeDocumentClose;
 
         internal Document(Application app, string name)
         {
-            Application = app;
+            this.app = app;
             Name = name;
             FullName = name;
             Saved = true;
@@ -38,7 +41,22 @@ namespace Microsoft.Office.Interop.Visio
 
         public Pages Pages { get; private set; }
         public Masters Masters { get; private set; }
-        public Application Application { get; private set; }
+
+        /// <summary>
+        /// As in Visio, a closed document no longer gives its application.
+        /// </summary>
+        public Application Application
+        {
+            get
+            {
+                if (closed)
+                {
+                    throw new COMException("The document is closed.");
+                }
+                return app;
+            }
+        }
+
         public bool Saved { get; set; }
 
         /// <summary>
@@ -63,6 +81,7 @@ namespace Microsoft.Office.Interop.Visio
                 handler(this);
             }
             Application.Documents.Remove(this);
+            closed = true;
         }
 
         /// <summary>

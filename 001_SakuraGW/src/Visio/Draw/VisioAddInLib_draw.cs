@@ -282,7 +282,7 @@ namespace Sakura.GW.Visio.Draw
 					// Setting AlertResponse to 7 answers prompts automatically while the document
 					// closes. Together with Saved = true, this discards unsaved changes without
 					// asking. The previous response is put back in finally, but only if it was
-					// read.
+					// read, and through myApp, since a closed document has no application.
 					visAlertResponseOld = visDoc.Application.AlertResponse;
 					visDoc.Application.AlertResponse = 7;
 
@@ -301,7 +301,7 @@ namespace Sakura.GW.Visio.Draw
 				{
 					if (visAlertResponseOld.HasValue)
 					{
-						visDoc.Application.AlertResponse = visAlertResponseOld.Value;
+						myApp.AlertResponse = visAlertResponseOld.Value;
 					}
 				}
 			}
