@@ -128,6 +128,9 @@ namespace Tests
                     Charts.Csv(dir, "a.csv", "2,20", "4,40", "6,60"), Charts.Csv(dir, "b.csv", "2,80", "8,40"));
                 Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.drawGraphAll));
                 int drawn = s.Shapes().Count;
+                // A page added later is the one shown; the graph's page is cleared all the same.
+                string other = "Output2";
+                Assert.True(s.Mng.createPage(s.Doc, ref other));
 
                 Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.deleteGraph));
                 Assert.Empty(s.Shapes());

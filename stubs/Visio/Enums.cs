@@ -53,6 +53,11 @@ namespace Microsoft.Office.Interop.Visio
         visCtlY,
     }
 
+    public enum VisSelectionTypes
+    {
+        visSelTypeAll = 1,
+    }
+
     public enum VisMeasurementSystem
     {
         visMSDefault = 0,

@@ -99,6 +99,14 @@ namespace Microsoft.Office.Interop.Visio
         }
 
         /// <summary>
+        /// visSelTypeAll, the only type modelled, selects every shape of the page.
+        /// </summary>
+        public Selection CreateSelection(VisSelectionTypes SelType)
+        {
+            return new Selection(Shapes.Snapshot());
+        }
+
+        /// <summary>
         /// The flag (renumbering the remaining pages) is not modelled.
         /// </summary>
         public void Delete(short fRenumberPages)

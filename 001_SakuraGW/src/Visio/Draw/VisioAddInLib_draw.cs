@@ -395,10 +395,9 @@ namespace Sakura.GW.Visio.Draw
 			{
 				try
 				{
-					// This selects and deletes everything in the active window, not specifically
-					// in visPage, so the page has to be the one shown.
-					visPage.Application.ActiveWindow.SelectAll();
-					visPage.Application.ActiveWindow.Selection.Delete();
+					// Everything on visPage is selected and deleted, whether or not it is the page
+					// shown.
+					visPage.CreateSelection(Visio.VisSelectionTypes.visSelTypeAll).Delete();
 					return true;
 				}
 				catch (Exception e)
