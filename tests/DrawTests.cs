@@ -31,23 +31,26 @@ namespace Tests
             using (Session s = new Session())
             {
                 string dir = Charts.Folder();
-                Assert.Equal(ErrorID.NoError, s.Do(Charts.Request(GraphType.LineChart, "Output1",
-                    Charts.Csv(dir, "a.csv", "2,20", "4,40", "6,60"), Charts.Csv(dir, "b.csv", "2,80", "8,40")), Cmd.drawGraphAll));
+                GraphWeaverData data = Charts.Request(GraphType.LineChart, "Output1",
+                    Charts.Csv(dir, "a.csv", "2,20", "4,40", "6,60"), Charts.Csv(dir, "b.csv", "2,80", "8,40"));
+                // Stars for the second series: their master's name has a space.
+                data.SetGraphPoint(1, new GraphWeaver_PointPack { style = PointStyle.Star, size = 2, pointColor = new RGB(ColorIndex.Blue), bConnect = true, lineColor = new RGB(ColorIndex.Black), lineTickness = 0.3 });
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.drawGraphAll));
 
                 List<Listed> shapes = s.Shapes();
                 Assert.Contains(shapes, x => x.Text == "Title");
                 Assert.Equal(2, shapes.Count(x => x.Cells.ContainsKey("EndArrow")));
                 Assert.Equal(10, shapes.Count(x => x.Is("StraightLine") && !x.Cells["BeginX"].Contains("!")));
-                List<Listed> points = shapes.Where(x => x.Is("Circle")).ToList();
+                List<Listed> points = shapes.Where(x => x.Is("Circle") || x.Is("Star 5")).ToList();
                 Assert.Equal(5, points.Count);
                 Listed.AtTicks(shapes, points[1], "4", "40");
                 Listed.AtTicks(shapes, points[4], "8", "40");
                 List<Listed> glued = shapes.Where(x => x.Is("StraightLine") && x.Cells["BeginX"].Contains("!")).ToList();
                 Assert.Equal(3, glued.Count);
-                Assert.Contains(points[0].Name + "!", glued[0].Cells["BeginX"]);
-                Assert.Contains(points[1].Name + "!", glued[0].Cells["EndX"]);
-                Assert.Contains(points[3].Name + "!", glued[2].Cells["BeginX"]);
-                Assert.Contains(points[4].Name + "!", glued[2].Cells["EndX"]);
+                Assert.Contains("'" + points[0].Name + "'!", glued[0].Cells["BeginX"]);
+                Assert.Contains("'" + points[1].Name + "'!", glued[0].Cells["EndX"]);
+                Assert.Contains("'" + points[3].Name + "'!", glued[2].Cells["BeginX"]);
+                Assert.Contains("'" + points[4].Name + "'!", glued[2].Cells["EndX"]);
             }
         }
 

@@ -183,7 +183,7 @@ namespace Microsoft.Office.Interop.Visio
                 else if (line.StartsWith("  "))
                 {
                     int eq = line.IndexOf(" = ");
-                    shape.CellsU[line.Substring(2, eq - 2)].FormulaU = Unescape(line.Substring(eq + 3));
+                    shape.SetFormula(line.Substring(2, eq - 2), Unescape(line.Substring(eq + 3)));
                 }
             }
             doc.Saved = true;

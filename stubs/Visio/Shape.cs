@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Runtime.InteropServices;
 using System.Text;
 
 namespace Microsoft.Office.Interop.Visio
@@ -86,6 +87,37 @@ namespace Microsoft.Office.Interop.Visio
                     cellOrder.Add(name);
                 }
                 formulas[name] = formula;
+            }
+        }
+
+        /// <summary>
+        /// As Visio, refuses a formula that refers to a shape its page lacks. The name before a !
+        /// is quoted ('Star 5'!PinX) or else runs back over letters, digits, dots and underscores
+        /// (Circle.3!PinX), so an unquoted name with a space reads as its last word.
+        /// </summary>
+        internal void CheckReferences(string formula)
+        {
+            for (int bang = formula.IndexOf('!'); bang >= 0; bang = formula.IndexOf('!', bang + 1))
+            {
+                int start = bang;
+                string name;
+                if (bang > 0 && formula[bang - 1] == '\'')
+                {
+                    start = formula.LastIndexOf('\'', bang - 2);
+                    name = formula.Substring(start + 1, bang - start - 2);
+                }
+                else
+                {
+                    while (start > 0 && (char.IsLetterOrDigit(formula[start - 1]) || formula[start - 1] == '.' || formula[start - 1] == '_'))
+                    {
+                        start--;
+                    }
+                    name = formula.Substring(start, bang - start);
+                }
+                if (owner == null || Array.Find(owner.Snapshot(), s => string.Equals(s.NameU, name, StringComparison.OrdinalIgnoreCase)) == null)
+                {
+                    throw new COMException("#NAME? " + formula);
+                }
             }
         }
 
@@ -231,7 +263,11 @@ namespace Microsoft.Office.Interop.Visio
         public string FormulaU
         {
             get { return shape.GetFormula(name); }
-            set { shape.SetFormula(name, value); }
+            set
+            {
+                shape.CheckReferences(value);
+                shape.SetFormula(name, value);
+            }
         }
 
         /// <summary>

@@ -1850,11 +1850,12 @@ namespace Sakura.GW.Visio.Draw
 					{
 						startShapeName = visStart.NameU;
 						// The begin point is pinned to connection row index1 of the start shape,
-						// and GUARD keeps it there when the line is moved. With NameU "Circle.3"
-						// and index 2 the formula is
-						// GUARD(PAR(PNT(Circle.3!Connections.X2,Circle.3!Connections.Y2))). Both
-						// BeginX and BeginY get this same formula.
-						startShapeFormula = string.Format("GUARD(PAR(PNT({0}!Connections.X{1},{0}!Connections.Y{1})))",
+						// and GUARD keeps it there when the line is moved. The name is quoted, as
+						// a name with a space ("Star 5") must be. With NameU "Circle.3" and index
+						// 2 the formula is
+						// GUARD(PAR(PNT('Circle.3'!Connections.X2,'Circle.3'!Connections.Y2))).
+						// Both BeginX and BeginY get this same formula.
+						startShapeFormula = string.Format("GUARD(PAR(PNT('{0}'!Connections.X{1},'{0}'!Connections.Y{1})))",
 						startShapeName, index1);
 						idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 						idList.Add((short)Visio.VisRowIndices.visRowXForm1D);
@@ -1870,7 +1871,7 @@ namespace Sakura.GW.Visio.Draw
 					if (visEnd != null)
 					{
 						endShapeName = visEnd.NameU;
-						endShapeFormula = string.Format("GUARD(PAR(PNT({0}!Connections.X{1},{0}!Connections.Y{1})))",
+						endShapeFormula = string.Format("GUARD(PAR(PNT('{0}'!Connections.X{1},'{0}'!Connections.Y{1})))",
 						endShapeName, index2);
 						idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 						idList.Add((short)Visio.VisRowIndices.visRowXForm1D);
@@ -1937,7 +1938,7 @@ namespace Sakura.GW.Visio.Draw
 				if (startShapeList[i] != null)
 				{
 					startShapeName = startShapeList[i].NameU;
-					startShapeFormula = string.Format("GUARD(PAR(PNT({0}!Connections.X{1},{0}!Connections.Y{1})))",
+					startShapeFormula = string.Format("GUARD(PAR(PNT('{0}'!Connections.X{1},'{0}'!Connections.Y{1})))",
 					startShapeName, startIndexList[i]);
 					idList.Add((short)IdList.GetValue(i));
 					idList.Add((short)Visio.VisSectionIndices.visSectionObject);
@@ -1955,7 +1956,7 @@ namespace Sakura.GW.Visio.Draw
 				if (endShapeList[i] != null)
 				{
 					endShapeName = endShapeList[i].NameU;
-					endShapeFormula = string.Format("GUARD(PAR(PNT({0}!Connections.X{1},{0}!Connections.Y{1})))",
+					endShapeFormula = string.Format("GUARD(PAR(PNT('{0}'!Connections.X{1},'{0}'!Connections.Y{1})))",
 					endShapeName, endIndexList[i]);
 					idList.Add((short)IdList.GetValue(i));
 					idList.Add((short)Visio.VisSectionIndices.visSectionObject);
