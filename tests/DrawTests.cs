@@ -36,6 +36,8 @@ namespace Tests
                 // Stars for the second series: their master's name has a space.
                 data.SetGraphPoint(1, new GraphWeaver_PointPack { style = PointStyle.Star, size = 2, pointColor = new RGB(ColorIndex.Blue), bConnect = true, lineColor = new RGB(ColorIndex.Black), lineTickness = 0.3 });
                 Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.drawGraphAll));
+                // Recalculation is no longer deferred once drawing is done.
+                Assert.Equal(0, s.App.DeferRecalc);
 
                 List<Listed> shapes = s.Shapes();
                 Assert.Contains(shapes, x => x.Text == "Title");

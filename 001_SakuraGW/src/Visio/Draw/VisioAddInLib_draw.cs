@@ -1388,9 +1388,9 @@ namespace Sakura.GW.Visio.Draw
 
 			try
 			{
-				// DeferRecalc is set from the same flag as ShowChanges, so passing 1 turns both on
-				// and any other value turns both off.
-				myApp.DeferRecalc = (short)(bUpdate == 1 ? 1 : 0);
+				// Passing 1 turns ShowChanges on and stops deferring recalculation; any other
+				// value turns ShowChanges off and defers recalculation.
+				myApp.DeferRecalc = (short)(bUpdate == 1 ? 0 : 1);
 				myApp.ShowChanges = (bUpdate == 1) ? true : false;
 			}
 			catch (Exception e)
