@@ -3,7 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Sakura.GW.AbstractLayer;
+using Sakura.GW.AbstractLayer.Draw;
 using Sakura.GW.Lib;
+using Sakura.GW.Visio.Draw;
 using Xunit;
 using Visio = Microsoft.Office.Interop.Visio;
 using Cmd = Sakura.GW.AbstractLayer.GraphWeaverData.CommandID;
@@ -238,6 +240,24 @@ namespace Tests
             Thread stopper = new Thread(s.Mng.stop);
             stopper.Start();
             Assert.True(stopper.Join(10000));
+        }
+
+        [Fact]
+        public void DrawAxisGivesTheHandleThatClearsTheAxis()
+        {
+            // As DrawMng draws an axis, keeps its handle and later clears it by that handle.
+            Visio.Application app = new Visio.Application();
+            VisioAddInLib_draw draw = new VisioAddInLib_draw(app);
+            string name = "Output1";
+            object page = draw.createPage(draw.createDocument(""), ref name);
+            DrawAttribute attr = new DrawAttribute(page);
+            attr.makeAxisAttr(new StringAttribute(), AxisAttribute.AxisType.AxisX, AxisArrowStyle.Head,
+                new LineAttribute(LineAttribute.FormTypes.SolidLine, 0, 0.3, new DimValue(40, 40, 0), new DimValue(240, 40, 0)));
+
+            object handle;
+            Assert.True(draw.drawAxis(attr, out handle));
+            Assert.True(draw.clearObject(page, handle));
+            Assert.Empty(Listed.Page(app.ActiveDocument.Listing(), name));
         }
     }
 }

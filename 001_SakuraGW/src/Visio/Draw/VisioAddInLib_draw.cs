@@ -1118,6 +1118,7 @@ namespace Sakura.GW.Visio.Draw
 						System.Diagnostics.Trace.Write(e);
 						return false;
 					}
+					objHandle = dummyObj;
 					return true;
 				}
 			}
