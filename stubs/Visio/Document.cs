@@ -253,6 +253,14 @@ namespace Microsoft.Office.Interop.Visio
             }
         }
 
+        public Page get_ItemU(string NameU)
+        {
+            lock (doc.Application.sync)
+            {
+                return list.Find(p => p.NameU == NameU);
+            }
+        }
+
         public void GetNames(out Array NameArray)
         {
             lock (doc.Application.sync)

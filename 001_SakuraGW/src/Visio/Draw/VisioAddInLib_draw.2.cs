@@ -57,10 +57,11 @@ namespace Sakura.GW.Visio.Draw
 				visDoc = myApp.Documents.OpenEx(fullPath, 0);
 				if (visDoc != null)
 				{
-					// As in createDocument, a document whose masters cannot be prepared gives
-					// null but stays open.
+					// As in createDocument, a document whose masters cannot be prepared is closed
+					// again and null is returned.
 					if (createMaster(visDoc) == false)
 					{
+						closeDocument(visDoc);
 						return null;
 					}
 					docName = visDoc.Name;

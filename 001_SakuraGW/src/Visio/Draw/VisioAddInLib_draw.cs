@@ -110,10 +110,11 @@ namespace Sakura.GW.Visio.Draw
 				}
 				if (visDoc != null)
 				{
-					// When the masters cannot be prepared, null is returned but the new document
-					// stays open.
+					// When the masters cannot be prepared, the new document is closed again and
+					// null is returned.
 					if (createMaster(visDoc) == false)
 					{
+						closeDocument(visDoc);
 						visDoc = null;
 					}
 				}
@@ -137,12 +138,14 @@ namespace Sakura.GW.Visio.Draw
 				return false;
 			}
 
+			Visio.Document visStencil = null;
 			try
 			{
 				Visio.Masters visShapeMasters = null;
 				// The stencil is opened hidden and read-only so its masters can be copied. It is
-				// closed before the two custom masters are added.
-				myApp.Documents.OpenEx(BasicMasterName, (short)((short)Visio.VisOpenSaveArgs.visOpenHidden + (short)Visio.VisOpenSaveArgs.visOpenRO));
+				// closed before the two custom masters are added, or in finally if a failure came
+				// first.
+				visStencil = myApp.Documents.OpenEx(BasicMasterName, (short)((short)Visio.VisOpenSaveArgs.visOpenHidden + (short)Visio.VisOpenSaveArgs.visOpenRO));
 				visShapeMasters = myApp.Documents[BasicMasterName].Masters;
 
 				List<string> vistingShapeNames = new List<string>();
@@ -195,6 +198,7 @@ namespace Sakura.GW.Visio.Draw
 					visDoc.Masters.Drop(visShapeMasters.get_ItemU(BasicShapeName_Cross), 0, 0);
 				}
 				myApp.Documents[BasicMasterName].Close();
+				visStencil = null;
 
 				if (vistingShapeNames.Contains(CommonShapeName_Line) == false)
 				{
@@ -215,6 +219,13 @@ namespace Sakura.GW.Visio.Draw
 			{
 				System.Diagnostics.Trace.Write(e);
 				return false;
+			}
+			finally
+			{
+				if (visStencil != null)
+				{
+					visStencil.Close();
+				}
 			}
 
 			return true;
@@ -317,16 +328,15 @@ namespace Sakura.GW.Visio.Draw
 
 			if (myApp == null)
 			{
-				// When myApp is null this returns the boxed value false, not null, so callers
-				// cannot treat the result as a plain null check.
-				return false;
+				//	初期化に失敗。
+				return null;
 			}
 			if (visDoc != null)
 			{
 				try
 				{
-					// Local names are checked first, then universal names, and the Pages indexer
-					// is used with whichever matched.
+					// Local names are checked first, then universal names, and the page is taken
+					// by the kind of name that matched.
 					visDoc.Pages.GetNames(out pageNames);
 					visDoc.Pages.GetNamesU(out pageNamesU);
 					foreach (string visting in pageNames)
@@ -342,7 +352,7 @@ namespace Sakura.GW.Visio.Draw
 					{
 						if (visting == pageName)
 						{
-							Visio.Page visPage = visDoc.Pages[pageName];
+							Visio.Page visPage = visDoc.Pages.get_ItemU(pageName);
 
 							return visPage;
 						}
@@ -982,7 +992,9 @@ namespace Sakura.GW.Visio.Draw
 							}
 							else
 							{
+								// An existing line is moved to the new start and end.
 								visShape = objHandle as Visio.Shape;
+								setShapeBeginEndPos(visShape, lineAttr.StartPosition, lineAttr.EndPosition, lineAttr.UnitStr);
 							}
 							if (visShape != null && setLineColor(visShape, lineAttr))
 							{
