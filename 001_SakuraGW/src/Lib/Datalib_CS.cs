@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Sakura.GW.Lib.File;
 using Sakura.GW.Lib.Data;
 
@@ -120,11 +121,11 @@ namespace Sakura.GW.Lib
             value = 0.0;
             double tmpDouble;
 
-            // TryParse and Parse use the current culture. In a culture with a decimal comma, "1.5"
-            // and "1,5" parse differently from invariant text.
-            if (double.TryParse(convString, out tmpDouble) == true)
+            // The invariant culture is used, as LocalData writes, so "1.5" reads the same in a
+            // culture with a decimal comma.
+            if (double.TryParse(convString, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmpDouble) == true)
             {
-                value = double.Parse(convString);
+                value = double.Parse(convString, CultureInfo.InvariantCulture);
                 bSuccess = true;
             }
             return bSuccess;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using Sakura.GW.Lib;
 using Sakura.GW.Lib.File;
@@ -193,10 +194,10 @@ namespace Sakura.GW.Lib.Data
                 pointToarray(num,p, dArray);
                 for (int j = 0; j < num; j++)
                 {
-                    // A comma is written after each value whatever the delimiter is, and then only
-                    // the last character is trimmed against the delimiter. With num = 2 and two
-                    // points, the single line is "x1,y1,x2,y2".
-                    sbLine.AppendFormat("{0},", dArray[j].ToString());
+                    // The first delimiter is written after each value, and the trailing one is
+                    // trimmed below. Values are written with the invariant culture, as they are
+                    // read. With num = 2, two points and a comma, the single line is "x1,y1,x2,y2".
+                    sbLine.AppendFormat("{0}{1}", dArray[j].ToString(CultureInfo.InvariantCulture), demiliter[0]);
                 }
             }
             string strData = sbLine.ToString();
@@ -295,9 +296,9 @@ namespace Sakura.GW.Lib.Data
                 pointToarray(num, p, dArray);
                 for (int i = 0; i < num; i++)
                 {
-                    // Each coordinate goes to its own line. Two points with num = 2 are written as
-                    // "x1,x2" and "y1,y2".
-                    strBd[i].AppendFormat("{0},", dArray[i].ToString());
+                    // Each coordinate goes to its own line. Two points with num = 2 and a comma are
+                    // written as "x1,x2" and "y1,y2".
+                    strBd[i].AppendFormat("{0}{1}", dArray[i].ToString(CultureInfo.InvariantCulture), demiliter[0]);
                 }
             }
             for (int i = 0; i < num; i++)

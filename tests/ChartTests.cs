@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using Sakura.GW.AbstractLayer;
+using Sakura.GW.Lib;
+using Sakura.GW.Lib.Data;
+using Xunit;
+using Cmd = Sakura.GW.AbstractLayer.GraphWeaverData.CommandID;
+
+namespace Tests
+{
+    /// <summary>
+    /// The CSV store and the chart makers, through GraphWeaverMng on the Visio stand-in or, for the
+    /// CSV settings that only the data class offers, through CsvData as DataMng calls it.
+    /// </summary>
+    public class ChartTests
+    {
+        static List<Point> Points(params double[] xy)
+        {
+            List<Point> points = new List<Point>();
+            for (int i = 0; i < xy.Length; i += 2)
+            {
+                points.Add(new Point(xy[i], xy[i + 1], 0));
+            }
+            return points;
+        }
+
+        [Theory]
+        [InlineData(CsvData.CSV_ENV_DATAORDER.series, '\t', "")]
+        [InlineData(CsvData.CSV_ENV_DATAORDER.paralell, ';', "")]
+        [InlineData(CsvData.CSV_ENV_DATAORDER.series, ',', "de-DE")]
+        public void StoredPointsReadBackWithTheSameSettings(CsvData.CSV_ENV_DATAORDER order, char delimiter, string culture)
+        {
+            CultureInfo before = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+            try
+            {
+                string dir = Charts.Folder();
+                List<Point> points = Points(1.5, 20.25, -3, 0.125);
+                CsvData.CSV_ENVIRONMENT env = new CsvData.CSV_ENVIRONMENT { dataOrder = order, demiliter = new[] { delimiter }, elementNum = 2 };
+                CsvData store = new CsvData();
+                store.setEnvironment(env);
+                store.SetLocation("a.csv", dir);
+                store.setData(points);
+                Assert.Equal(DataError.NoError, store.Store());
+
+                CsvData load = new CsvData();
+                load.setEnvironment(env);
+                load.SetLocation("a.csv", dir);
+                load.SetLimit(1000);
+                DataWrapper read = load.Get();
+                Assert.Equal(DataError.NoError, read.result);
+                Assert.Equal(points, read.GetPointList());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = before;
+            }
+        }
+    }
+}
