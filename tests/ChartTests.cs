@@ -58,5 +58,25 @@ namespace Tests
                 Thread.CurrentThread.CurrentCulture = before;
             }
         }
+
+        [Theory]
+        [InlineData(BarType.Vertical)]
+        [InlineData(BarType.Horizontal)]
+        public void RedrawGraphPointMovesTheBarsBesideAHiddenSeries(BarType type)
+        {
+            using (Session s = new Session())
+            {
+                GraphWeaverData data = Charts.Request(GraphType.BarChart, "Output1", "", "");
+                data.SetGraphBar(0, new GraphWeaver_BarPack { width = 4, type = type, barColor = new RGB(ColorIndex.Red) });
+                data.SetDisableGraphBat(1);
+                data.SetDataRowData(0, Points(2, 1, 4, 2));
+                data.SetDataRowData(1, Points(6, 1, 8, 2));
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.drawGraphAll));
+                Assert.Equal(2, s.Shapes().Count(x => x.Cells.ContainsKey("FillForegnd")));
+
+                data.SetDataRowData(0, Points(6, 1, 8, 2));
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.redrawGraphPoint));
+            }
+        }
     }
 }

@@ -1034,12 +1034,6 @@ namespace Sakura.GW.Lib.GraphChart
             {
                 if (series != null)
                 {
-                    // Recomputation only moves existing bars. The stored bar count for this series
-                    // must equal its point count, or getBar below would fetch the wrong item.
-                    if (series.Count != param.count(reihe, OBJECTKIND.Bar))
-                    {
-                        return new RetCode(false, string.Format("remakeBarVertical::Not match points {0}", reihe));
-                    }
                     BarAttribute? barAttr = chartParam.GetBarAttribute(reihe);
                     if (!barAttr.HasValue)
                     {
@@ -1049,6 +1043,12 @@ namespace Sakura.GW.Lib.GraphChart
                     {   // 描画不要(描画しないだけ)
                         reihe++;
                         continue;
+                    }
+                    // Recomputation only moves existing bars. The stored bar count for this series
+                    // must equal its point count, or getBar below would fetch the wrong item.
+                    if (series.Count != param.count(reihe, OBJECTKIND.Bar))
+                    {
+                        return new RetCode(false, string.Format("remakeBarVertical::Not match points {0}", reihe));
                     }
 
                     double series_pos = 0;
@@ -1322,12 +1322,6 @@ namespace Sakura.GW.Lib.GraphChart
             {
                 if (series != null)
                 {
-                    // The stored bars for this series must match its points one for one, because
-                    // each is fetched back by index.
-                    if (series.Count != param.count(reihe, OBJECTKIND.Bar))
-                    {
-                        return new RetCode(false, string.Format("remakeBarHorizontal::Not match points {0}", reihe));
-                    }
                     BarAttribute? barAttr = chartParam.GetBarAttribute(reihe);
                     if (!barAttr.HasValue)
                     {
@@ -1337,6 +1331,12 @@ namespace Sakura.GW.Lib.GraphChart
                     {   // 描画不要(描画しないだけ)
                         reihe++;
                         continue;
+                    }
+                    // The stored bars for this series must match its points one for one, because
+                    // each is fetched back by index.
+                    if (series.Count != param.count(reihe, OBJECTKIND.Bar))
+                    {
+                        return new RetCode(false, string.Format("remakeBarHorizontal::Not match points {0}", reihe));
                     }
 
                     double series_pos = 0.0;
