@@ -78,5 +78,28 @@ namespace Tests
                 Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.redrawGraphPoint));
             }
         }
+
+        [Theory]
+        [InlineData(BarType.Vertical)]
+        [InlineData(BarType.Horizontal)]
+        public void StackedPercentageBarsAfterAHiddenSeriesKeepTheirOwnColour(BarType type)
+        {
+            using (Session s = new Session())
+            {
+                GraphWeaverData data = Charts.Request(GraphType.BarChart, "Output1", "", "", "");
+                for (int i = 0; i < 3; i++)
+                {
+                    data.SetGraphBar(i, new GraphWeaver_BarPack { width = 4, style = BarStyle.CumulativeRatio, type = type, barColor = new RGB(ColorIndex.Red + i) });
+                    data.SetDataRowData(i, Points(10 * (i + 1), 1, 10 * (i + 1), 2));
+                }
+                data.SetDisableGraphBat(1);
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.drawGraphAll));
+
+                List<string> fills = s.Shapes().Where(x => x.Cells.ContainsKey("FillForegnd")).Select(x => x.Cells["FillForegnd"]).ToList();
+                Assert.Equal(4, fills.Count);
+                Assert.Equal(2, fills.Count(x => x.Contains("RGB(255,0,0)")));
+                Assert.Equal(2, fills.Count(x => x.Contains("RGB(0,0,255)")));
+            }
+        }
     }
 }

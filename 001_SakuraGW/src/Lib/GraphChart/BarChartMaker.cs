@@ -1459,9 +1459,11 @@ namespace Sakura.GW.Lib.GraphChart
             // 全データを振り分ける
             //--------------------------
             List<List<double>> posList = new List<List<double>>();
+            List<List<int>> reiheList = new List<List<int>>();     // 値ごとの系列番号
             for (int i = 0; i < nPoints; i++)
             {
                 posList.Add(new List<double>());
+                reiheList.Add(new List<int>());
             }
 
             int reihe = 0;
@@ -1476,6 +1478,7 @@ namespace Sakura.GW.Lib.GraphChart
                     {
                         // Values are regrouped by item index, so each inner list holds one item's
                         // values from all visible series.
+                        reiheList[dataCount].Add(reihe);
                         posList[dataCount++].Add(point.x);
                     }
                 }
@@ -1512,8 +1515,9 @@ namespace Sakura.GW.Lib.GraphChart
                 {
                     // Each value becomes its share of the sum of absolute values. For [30, -10,
                     // 60] the sum is 100, giving 30, -10 and 60 percent. The positive parts stack
-                    // as 0..30 and 30..90, and the negative part runs 0..-10.
-                    double val = dat / sum * 100.0;
+                    // as 0..30 and 30..90, and the negative part runs 0..-10. An item whose values
+                    // are all zero gives 0 percent.
+                    double val = (sum != 0) ? dat / sum * 100.0 : 0.0;
 
                     // 積み上げた百分率を求める
                     double stackedVal = 0;
@@ -1580,10 +1584,13 @@ namespace Sakura.GW.Lib.GraphChart
                     bar.End = pE;
                     bar.Width = attribute.width;
                     bar.Depth = 0;
-                    bar.Color = attrList[reiheInc].color;
-                    bar.BarSpec = attrList[reiheInc].type;
-                    bar.Title = string.Format("{0}", (reiheInc + 1).ToString());
-                    param.setBar(reiheInc, bar);
+                    // The value's own series gives the attribute and the slot, because hidden
+                    // series have no value in posList.
+                    reihe = reiheList[i][reiheInc];
+                    bar.Color = attrList[reihe].color;
+                    bar.BarSpec = attrList[reihe].type;
+                    bar.Title = string.Format("{0}", (reihe + 1).ToString());
+                    param.setBar(reihe, bar);
 
                     reiheInc++;
 
@@ -1629,9 +1636,11 @@ namespace Sakura.GW.Lib.GraphChart
             // 全データを振り分ける
             //--------------------------
             List<List<double>> posList = new List<List<double>>();
+            List<List<int>> reiheList = new List<List<int>>();     // 値ごとの系列番号
             for (int i = 0; i < nPoints; i++)
             {
                 posList.Add(new List<double>());
+                reiheList.Add(new List<int>());
             }
 
             int reihe = 0;
@@ -1642,6 +1651,7 @@ namespace Sakura.GW.Lib.GraphChart
                     int dataCount = 0;
                     foreach (Point point in series)
                     {
+                        reiheList[dataCount].Add(reihe);
                         posList[dataCount++].Add(point.x);
                     }
                 }
@@ -1678,7 +1688,7 @@ namespace Sakura.GW.Lib.GraphChart
                 {
                     // This uses the same percentage rule as the vertical case, with the stack laid
                     // along the X axis. For [30, -10, 60], bars span 0..30, 30..90 and 0..-10.
-                    double val = dat / sum * 100.0;
+                    double val = (sum != 0) ? dat / sum * 100.0 : 0.0;
 
                     // 積み上げた百分率を求める
                     double stackedVal = 0;
@@ -1741,10 +1751,13 @@ namespace Sakura.GW.Lib.GraphChart
                     bar.End = pE;
                     bar.Width = attribute.width;
                     bar.Depth = 0;
-                    bar.Color = attrList[reiheInc].color;
-                    bar.BarSpec = attrList[reiheInc].type;
-                    bar.Title = string.Format("{0}", (reiheInc + 1).ToString());
-                    param.setBar(reiheInc, bar);
+                    // The value's own series gives the attribute and the slot, because hidden
+                    // series have no value in posList.
+                    reihe = reiheList[i][reiheInc];
+                    bar.Color = attrList[reihe].color;
+                    bar.BarSpec = attrList[reihe].type;
+                    bar.Title = string.Format("{0}", (reihe + 1).ToString());
+                    param.setBar(reihe, bar);
 
                     reiheInc++;
 
