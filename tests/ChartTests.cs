@@ -101,5 +101,27 @@ namespace Tests
                 Assert.Equal(2, fills.Count(x => x.Contains("RGB(0,0,255)")));
             }
         }
+
+        [Fact]
+        public void SeriesWithoutLinesOrPointsLeaveTheNextSeriesAllItsLines()
+        {
+            using (Session s = new Session())
+            {
+                GraphWeaverData data = Charts.Request(GraphType.LineChart, "Output1", "", "", "");
+                data.SetGraphPoint(0, new GraphWeaver_PointPack { style = PointStyle.Square, size = 2, pointColor = new RGB(ColorIndex.Blue) });
+                data.SetDataRowData(0, Points(2, 20, 4, 40));
+                data.SetDisableGraphPoint(1);
+                data.SetDataRowData(1, Points(2, 40, 4, 40));
+                // The last point lies beyond the X axis, so its line is left out until it moves in.
+                data.SetDataRowData(2, Points(2, 60, 4, 60, 6, 60, 20, 60));
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.drawGraphAll));
+                Assert.Equal(2, s.Shapes().Count(x => x.Is("StraightLine") && x.Cells["BeginX"].Contains("!")));
+
+                data.SetDataRowData(2, Points(2, 60, 4, 60, 6, 60, 8, 60));
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.redrawGraphPoint));
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.redrawGraph));
+                Assert.Equal(3, s.Shapes().Count(x => x.Is("StraightLine") && x.Cells["BeginX"].Contains("!")));
+            }
+        }
     }
 }

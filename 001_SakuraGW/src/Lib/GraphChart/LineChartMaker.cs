@@ -1057,12 +1057,6 @@ namespace Sakura.GW.Lib.GraphChart
             {
                 if (list != null)
                 {
-                    // Updating in place is only possible when the stored vertex count equals the
-                    // current point count; a changed series returns false.
-                    if (list.Count != chart.count(index, Graph.OBJECTKIND.Vertex))
-                    {
-                        return false;
-                    }
                     Graph.PointAttribute? attr = chartParam.GetPointAttribute(index);
                     if (!attr.HasValue)
                     {
@@ -1072,6 +1066,12 @@ namespace Sakura.GW.Lib.GraphChart
                     {
                         index++;
                         continue;
+                    }
+                    // Updating in place is only possible when the stored vertex count equals the
+                    // current point count; a changed series returns false.
+                    if (list.Count != chart.count(index, Graph.OBJECTKIND.Vertex))
+                    {
+                        return false;
                     }
                     int no = 0;
                     foreach (Point pt in list)
@@ -1120,22 +1120,21 @@ namespace Sakura.GW.Lib.GraphChart
             bool visi = false;
 
             int index = 0;
-            // Series are walked until one has no stored vertices, so an empty series ends the loop
-            // and later series get no lines.
+            // Every series is walked, so a series with no stored vertices (its points are off)
+            // does not take the lines of later series.
             int cnt = chart.count(index, Graph.OBJECTKIND.Vertex);
-            while (cnt != 0)
+            while (index < pointsList.Count)
             {
                 Graph.PointAttribute? attr = chartParam.GetPointAttribute(index);
                 if (!attr.HasValue)
                 {
                     return false;
                 }
-                // Skipped series still advance index, but cnt is not refreshed here, so the next
-                // series is iterated with the previous count; getVertex returning null ends that
-                // inner loop early.
+                // Skipped series still advance index, and cnt is refreshed for the next series.
                 if (!attr.Value.use || !attr.Value.lineUse)
                 {
                     index++;
+                    cnt = chart.count(index, Graph.OBJECTKIND.Vertex);
                     continue;
                 }
                 for (int i = 0; i < cnt; i++)
@@ -1185,7 +1184,7 @@ namespace Sakura.GW.Lib.GraphChart
 
             int index = 0;
             int cnt = chart.count(index, Graph.OBJECTKIND.Vertex);
-            while (cnt != 0)
+            while (index < pointsList.Count)
             {
                 Graph.PointAttribute? attr = chartParam.GetPointAttribute(index);
                 if (!attr.HasValue)
@@ -1195,6 +1194,7 @@ namespace Sakura.GW.Lib.GraphChart
                 if (!attr.Value.use || !attr.Value.lineUse)
                 {
                     index++;
+                    cnt = chart.count(index, Graph.OBJECTKIND.Vertex);
                     continue;
                 }
                 for (int i = 0; i < cnt; i++)
