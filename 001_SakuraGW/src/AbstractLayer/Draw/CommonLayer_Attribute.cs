@@ -187,6 +187,7 @@ namespace Sakura.GW.AbstractLayer.Draw
             this.fontSize = attr.fontSize;
             this.Position = new DimValue(attr.Position.X, attr.Position.Y, attr.Position.Z);
             this.angle = attr.angle;
+            this.Color = attr.Color;
         }
 
         public StringAttribute(string text, BasingPoint basePoint, DimValue pos, double fontSize, long color)

@@ -72,7 +72,8 @@ namespace Sakura.GW.Lib.File
 			bool retBool = false;
 
 			// The accessor is rebuilt on every open from the current kind and mode, so a mode
-			// change takes effect only at the next open.
+			// change takes effect only at the next open. A file still open here is closed first.
+			close();
 			accessor = getAccessor();
 
 			if (accessor != null)

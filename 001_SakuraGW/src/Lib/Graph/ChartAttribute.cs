@@ -37,9 +37,6 @@ namespace Sakura.GW.Lib.Graph
 		public Additional additional1;
 		public Additional additional2;
 
-		/// <summary>
-		/// fontcolor is never reset, so it keeps any earlier value.
-		/// </summary>
 		public void initialize()
 		{
 			use = false;
@@ -56,17 +53,20 @@ namespace Sakura.GW.Lib.Graph
 			// Axis and tick lines default to solid, with zero size and black colour, and are
 			// turned off.
 			kind = (int)LINEKIND.solid;
+			arrowStyle = ARROWSTYLE.Head;
 			additional1.use = false;
 			additional1.length = 0.0;
 			additional1.thickness = 0.0;
 			additional1.kind = (int)LINEKIND.solid;
 			additional1.color = 0x000000;
+			additional1.fontcolor = 0x000000;
 			additional1.fontsize = 0.0;
 			additional2.use = false;
 			additional2.length = 0.0;
 			additional2.thickness = 0.0;
 			additional2.kind = (int)LINEKIND.solid;
 			additional2.color = 0x000000;
+			additional2.fontcolor = 0x000000;
 			additional2.fontsize = 0.0;
 		}
 	}

@@ -404,13 +404,18 @@ namespace Sakura.GW.Lib.Graph
 				// The scale is symmetric about the origin, e.g. x from -3 to 8 gives 8, so a span
 				// of 16.
 				Value[i] = Math.Max(Math.Abs(Min[i]), Math.Abs(Max[i]));
+				// An axis on which every point is 0 is scaled as -1 to 1, so the ratio is not 0.
+				if (Value[i] == 0)
+				{
+					Value[i] = 1;
+				}
 			}
 
 			double width = Value[0] * 2.0;
 			double height = Value[1] * 2.0;
 
 			// A plot width of 90 and a span of 16 give a ratio of about 0.178 data units per
-			// drawing unit; an all-zero axis gives a ratio of 0.
+			// drawing unit.
 			cnvRatioWidth = width / plotArea.width;
 			cnvRatioHeight = height / plotArea.height;
 

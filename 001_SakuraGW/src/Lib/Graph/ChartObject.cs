@@ -123,9 +123,8 @@ namespace Sakura.GW.Lib.Graph
 			int size = items.Count;
 			for (int i = 0; i < size; i++)
 			{
-				// Unlike find, this calls compare without a null check, so a base ChartItem throws
-				// here.
-				if (items[i].compare(key) == true)
+				// As in find, items with no compare handler are skipped.
+				if ((items[i].compare != null) && (items[i].compare(key) == true))
 				{
 					list.Add(items[i]);
 				}

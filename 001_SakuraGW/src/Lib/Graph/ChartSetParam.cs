@@ -72,8 +72,13 @@ namespace Sakura.GW.Lib.Graph
                 // each list.
                 for (int i = 0; i < (series - SeriesNo); i++)
                 {
-                    pointList.Add(new PointAttribute());
-                    barList.Add(new BarAttribute());
+                    // New entries are initialized like slot 0 in initialize().
+                    PointAttribute pointDef = new PointAttribute();
+                    pointDef.initialize();
+                    pointList.Add(pointDef);
+                    BarAttribute barDef = new BarAttribute();
+                    barDef.initialize();
+                    barList.Add(barDef);
                 }
                 SeriesNo = series;
                 return (true);
