@@ -97,7 +97,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AbortWhileADrawRunsAnswersProcAbort()
+        public void AbortWhileADrawRunsAnswersProcAbortAndFreesTheSheet()
         {
             using (Session s = new Session())
             {
@@ -107,14 +107,12 @@ namespace Tests
                     Charts.Csv(dir, "a.csv", rows), Charts.Csv(dir, "b.csv", rows));
                 data.SetCommand(Cmd.drawGraphAll);
                 Assert.True(s.Mng.DoCommand(s.Doc, data));
-                ErrorID e;
-                do
-                {
-                    data.SetCommand(Cmd.Abort);
-                    s.Mng.DoCommand(s.Doc, data);
-                }
-                while (!s.Responses.TryTake(out e, 5));
-                Assert.Equal(ErrorID.ProcAbort, e);
+                // The draw has begun once its first shape is on the page; it takes far longer to end.
+                Visio.Shapes shapes = s.App.ActiveDocument.Pages["Output1"].Shapes;
+                Assert.True(SpinWait.SpinUntil(() => shapes.get_ItemFromID(1) != null, 10000));
+                Assert.Equal(ErrorID.ProcAbort, s.Do(data, Cmd.Abort));
+                // The aborted draw no longer holds the sheet.
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.deleteGraph));
             }
         }
 

@@ -33,7 +33,7 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
 
         /// <summary>
         /// At most one live draw thread per SheetInfo. An entry is added in drawGraph and removed
-        /// only in drawThreadFinalize, both under syncObj.
+        /// in drawThreadFinalize or, for an aborted worker, in doProcess, all under syncObj.
         /// </summary>
         private Dictionary<SheetInfo, Thread> drawThreadDict = new Dictionary<SheetInfo, Thread>();
 
@@ -127,15 +127,19 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
                     }
                     if (tmpSheetInfo != null)
                     {
-                        // The dictionary is read here without syncObj, while workers may add or
-                        // remove entries under it.
-                        if (this.drawThreadDict.ContainsKey(tmpSheetInfo))
+                        // The dictionary is read under syncObj, as workers add and remove
+                        // entries under it.
+                        lock (syncObj)
                         {
-                            // Thread.Abort raises ThreadAbortException inside doDrawing, so its
-                            // closing setScreenUpdating(1) and drawThreadFinalize never run; the
-                            // dictionary entry therefore stays and later draws for this sheet get
-                            // DrawProcLimitError.
-                            drawThreadDict[tmpSheetInfo].Abort();
+                            if (this.drawThreadDict.ContainsKey(tmpSheetInfo))
+                            {
+                                // Thread.Abort raises ThreadAbortException inside doDrawing, so its
+                                // closing setScreenUpdating(1) and drawThreadFinalize never run; the
+                                // entry is removed here, so later draws for this sheet are accepted
+                                // and this abort's reply is the only one for the request.
+                                drawThreadDict[tmpSheetInfo].Abort();
+                                drawThreadDict.Remove(tmpSheetInfo);
+                            }
                         }
                         if (this.DrawClass != null)
                         {
@@ -324,14 +328,14 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
             string delPath = fullPath;
             lock (syncObj)
             {
-                // The document is looked up by path, but it is closed by docIndex, so both must
-                // refer to the same document.
+                // The document is looked up by path and closed by the index found with it, so a
+                // docIndex of -1 still closes an open document.
                 DocumentInfo docInfo = docList.GetDocumentInfo(fullPath);
                 if (docInfo != null)
                 {
                     // closeDocument takes syncObj again; this is safe because C# Monitor locks can
                     // be re-entered by the thread that holds them.
-                    this.closeDocument(docList, docIndex);
+                    this.closeDocument(docList, docInfo.indexDoc);
                     // For an open document the path stored in its info is deleted, not the
                     // argument.
                     delPath = docInfo.fullPath;
@@ -456,7 +460,7 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
                         // thread name for debugging.
                         thread.Name = sheetInfo.handlePage.ToString() + "_DrawWorker";
                         // The entry is added under the lock before Start, so the worker's finalize
-                        // (which also locks) always finds it.
+                        // (which also locks) finds it unless an abort has removed it.
                         this.drawThreadDict.Add(sheetInfo, thread);
                         WrappingInfo wInfo = new WrappingInfo();
                         wInfo.msg = msg;
@@ -643,8 +647,8 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
         //実描画
         private void doDrawing(object objInfo)
         {
-            // Starts as InternalError, so a DrawOut whose page setup or title draw fails is
-            // reported as InternalError.
+            // Starts as InternalError, so a DrawOut or Redraw whose page setup or title draw fails
+            // is reported as InternalError.
             ErrorID errorID = ErrorID.InternalError;
             WrappingInfo wInfo = objInfo as WrappingInfo;
             DrawMngCommand.CommID commID=DrawMngCommand.CommID.None;
@@ -696,6 +700,8 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
             // stay on the page.
             if (commID == DrawMngCommand.CommID.DrawOut || commID == DrawMngCommand.CommID.Redraw)
             {
+                // A Redraw's successful clear must not count for a failed page setup or title.
+                errorID = ErrorID.InternalError;
                 if (this.DrawClass.settingPage(sheetInfo.handlePage, sheetInfo.Width, sheetInfo.Height, sheetInfo.Scale, sheetInfo.UnitStr))
                 {
                     //シミュレーション結果タイトルの描画
@@ -1159,7 +1165,7 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
         }
 
         /// <summary>
-        /// Only series 0 is cleared. Lines go first, before the vertices they are glued to.
+        /// Every series is cleared. Lines go first, before the vertices they are glued to.
         /// </summary>
         private ErrorID deletePoint(SheetInfo sheetInfo)
         {
@@ -1337,8 +1343,8 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
         }
 
         /// <summary>
-        /// Only series 0 bars are cleared; a failure leaves the later bars and their handles as
-        /// they were.
+        /// The bars of every series are cleared; a failure leaves the later bars and their handles
+        /// as they were.
         /// </summary>
         private ErrorID deleteBar(SheetInfo sheetInfo)
         {
