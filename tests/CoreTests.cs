@@ -11,19 +11,23 @@ namespace Tests
     /// </summary>
     public class CoreTests
     {
-        static Message Run(SheetInfo sheet, GraphWeaverCore.CommId commId)
+        /// <summary>Sends the requests one after another and returns the answer to the last.</summary>
+        static Message Run(SheetInfo sheet, params GraphWeaverCore.CommId[] commIds)
         {
             MsgQueue master = new MsgQueue("Master");
             GraphWeaverCore core = new GraphWeaverCore(master, null);
             core.startThread();
             try
             {
-                GraphWeaverCore.GraphWeaverCoreCommand command = new GraphWeaverCore.GraphWeaverCoreCommand(sheet, null);
-                command.commId = commId;
-                Assert.True(core.receiveQueue.sendMessage("Master", core.ID, Message.makeCommand(Message.CommandId.Process), ErrorID.NoError, command));
-                Message msg;
-                Assert.True(master.getMsgEvent().WaitOne(10000));
-                Assert.True(master.receiveMessage(out msg));
+                Message msg = null;
+                foreach (GraphWeaverCore.CommId commId in commIds)
+                {
+                    GraphWeaverCore.GraphWeaverCoreCommand command = new GraphWeaverCore.GraphWeaverCoreCommand(sheet, null);
+                    command.commId = commId;
+                    Assert.True(core.receiveQueue.sendMessage("Master", core.ID, Message.makeCommand(Message.CommandId.Process), ErrorID.NoError, command));
+                    Assert.True(master.getMsgEvent().WaitOne(10000));
+                    Assert.True(master.receiveMessage(out msg));
+                }
                 return msg;
             }
             finally
@@ -93,6 +97,28 @@ namespace Tests
             {
                 core.stopThread();
             }
+        }
+
+        /// <summary>
+        /// ClearOut cannot be sent on, as no draw worker is joined here; Abort alone names no stage.
+        /// </summary>
+        [Theory]
+        [InlineData(GraphWeaverCore.CommId.ClearOut, ErrorID.InternalError)]
+        [InlineData(GraphWeaverCore.CommId.Abort, ErrorID.NotSupportCommand)]
+        public void ARequestRefusedAtOnceLeavesTheCoreFreeForTheNext(GraphWeaverCore.CommId first, ErrorID refused)
+        {
+            string dir = Charts.Folder();
+            SheetInfo sheet = Sheet(Charts.Csv(dir, "a.csv", "1,10"));
+
+            Assert.Equal(refused, Run(sheet, first).eErrorID);
+            Assert.Equal(ErrorID.NoError, Run(sheet, first, GraphWeaverCore.CommId.DataLoad | GraphWeaverCore.CommId.GraphLoad).eErrorID);
+        }
+
+        [Fact]
+        public void AMessageWhosePayloadTextHasBracesIsDumped()
+        {
+            Message msg = new Message("Master", "GraphWeaverCore", Message.makeCommand(Message.CommandId.Process), ErrorID.NoError, "{x}");
+            Assert.EndsWith(", Payload = {x}", msg.ToString());
         }
 
         [Fact]

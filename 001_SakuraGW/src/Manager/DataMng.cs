@@ -461,7 +461,8 @@ namespace Sakura.GW.Manager
             // データのインスタンスは引数の種別から選択する
             Sakura.GW.Lib.Data.BaseData inst = getDataLib(data.getFileType());
 
-            // With no library for the file type, nothing is written and NoError is returned.
+            // With no library for the file type, nothing is written and FileTypeError is
+            // returned, as loadData does.
             if (inst != null)
             {
                 inst.SetLocation(path, filename);
@@ -471,6 +472,10 @@ namespace Sakura.GW.Manager
                 {
                     loggingStrFmt("データ書き込み処理に失敗しました。：[{0}][{1}]", path, filename);
                 }
+            }
+            else
+            {
+                err = DataError.FileTypeError;
             }
             return err;
         }

@@ -237,13 +237,16 @@ namespace Sakura.GW.Manager
                         sendResponseMessage( msg.SrcId, Message.getCommandId( msg.MsgId ),
                             false , ErrorID.NotSupportCommand , null );
                         coreStatus  = Status.WaitForCommand;
+                        procComm    = CommId.None;
+                        ReqComm     = null;
                         return  ;
                     }
-                    // Reached only when a send failed; state returns to idle, but procComm and
-                    // ReqComm keep their values from this request.
+                    // Reached only when a send failed; the core returns to idle.
                     sendResponseMessage( msg.SrcId, Message.CommandId.Process, false,
                         ErrorID.InternalError , null );
                     coreStatus  = Status.WaitForCommand;
+                    procComm    = CommId.None;
+                    ReqComm     = null;
                 }
                 else if( msg.commId == Message.CommandId.Abort )
                 {
@@ -355,9 +358,11 @@ namespace Sakura.GW.Manager
                         }
                     }
 
-                    // Called for every recognized response, including unexpected ones, so an
-                    // out-of-place reply still closes the current request.
-                    StepNextStatus( bSuccess, msg.eErrorID );
+                    // Called for every recognized response that arrives while a request runs,
+                    // including unexpected ones, so an out-of-place reply still closes the
+                    // current request; a late reply while idle answers nothing.
+                    if( coreStatus != Status.WaitForCommand )
+                        StepNextStatus( bSuccess, msg.eErrorID );
                 }
                 else
                 {   loggingStr( "Recv unknown fromID : " + msg.ToString() );        }

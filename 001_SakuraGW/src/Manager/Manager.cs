@@ -724,9 +724,7 @@ namespace Sakura.GW.Manager
             Buffer += String.Format(", MsgId = {0} ", "0x" + MsgId.ToString("X").ToString().PadLeft(8)) + " ";
             if (Payload != null)
             {
-                // The payload text is used as a format string, so braces inside it make
-                // String.Format throw.
-                Buffer += String.Format(", Payload = " + Payload.ToString());
+                Buffer += ", Payload = " + Payload.ToString();
             }
             return Buffer;
         }
