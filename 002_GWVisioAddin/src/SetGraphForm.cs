@@ -135,9 +135,10 @@ namespace GW_VisioAddin
                 try
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(DataClass));
-                    IO.FileStream fs = new IO.FileStream(this.DefFile, IO.FileMode.Open);
-                    this.dataCl = (DataClass)serializer.Deserialize(fs);
-                    fs.Close();
+                    using (IO.FileStream fs = new IO.FileStream(this.DefFile, IO.FileMode.Open))
+                    {
+                        this.dataCl = (DataClass)serializer.Deserialize(fs);
+                    }
                     // A default file is loaded as a template, not as an open document. Resetting
                     // the title keeps a later overwrite-save from writing back onto the default
                     // file.
@@ -191,8 +192,8 @@ namespace GW_VisioAddin
             double tDV;
             // Input File Check
             bool bOk = dataInputCheck();
-            // dataInputCheck reads dataCl, not the text boxes. The file-clear buttons only blank a
-            // text box, so a cleared slot still counts until ClassDataSet copies the text back.
+            // dataInputCheck reads dataCl, not the text boxes; selecting and clearing a file change
+            // both.
             if (bOk == false)
             {
                 ErrorMsgDisp(8);                //8="No Input File. "
@@ -321,12 +322,17 @@ namespace GW_VisioAddin
             // Every series gets the same bar width and the same bar type. BarType is the combo
             // index plus one, so index 0 maps to BarType value 1. initialValSet instead stores
             // barType without the offset.
+            // The axis and series option buttons and the save menus call this method without
+            // CheckAndFormToData, so the bar width is checked here too.
+            double barWidth;
+            if (double.TryParse(BarWidthTextBox.Text, out barWidth) == false)
+            {
+                ErrorMsgDisp(52);                //52="Err:Bar Width."
+                return false;
+            }
             for (int i = 0; i < dataCl.DataSet.dataName.Length; i++)
             {
-                // double.Parse is safe here only because CheckAndFormToData validated this box
-                // first. The axis and series option buttons call this method directly, so a
-                // non-numeric bar width throws from those paths.
-                dataCl.DataSet.barPack[i].width = double.Parse(BarWidthTextBox.Text);
+                dataCl.DataSet.barPack[i].width = barWidth;
                 dataCl.DataSet.barPack[i].type = (BarType)(this.dataCl.barType + 1);
                 dataCl.DataSet.barPack[i].style = BarStyle.Normal;
             }
@@ -734,9 +740,6 @@ namespace GW_VisioAddin
                     i++;
                 }
                 dataCl.docName = dlg.FileName;
-                // A document opened from disk has no known page list, so only "New Page" will be
-                // offered for it.
-                nowPageList = null;
             }
         }
 
@@ -776,13 +779,11 @@ namespace GW_VisioAddin
                 docType = DocType.OpenDocument;
                 dataCl.docName = this.docComboBox.Text;
 
+                // A document opened from disk has no known page list, so only "New Page" is
+                // offered for it; nowPageList holds the pages of the current document.
                 pageComboBox.Items.Clear();
                 pageComboBox.Items.Add(GW_VisioAddin.Properties.Resources.Page_NewPage);
                 pageComboBox.SelectedIndex = 0;
-                if (nowPageList != null)
-                {
-                    pageComboBox.Items.AddRange(nowPageList.ToArray());
-                }
             }
         }
 
@@ -1308,8 +1309,14 @@ namespace GW_VisioAddin
             openFileDialog1.FileName = dataCl.selectedFileName;
             if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
+                // A file that cannot be read leaves the settings under their previous name, so a
+                // later overwrite-save does not write them over the chosen file.
+                string fileName = dataCl.selectedFileName;
                 dataCl.selectedFileName = openFileDialog1.FileName;
-                GetDataClass();
+                if (GetDataClass() == false)
+                {
+                    dataCl.selectedFileName = fileName;
+                }
                 initalFormSet();
             }
         }
@@ -1348,20 +1355,24 @@ namespace GW_VisioAddin
 
 
         /// <summary>
-        /// Loads dataCl from selectedFileName by replacing the whole object. If reading fails, an
-        /// error is shown and dataCl keeps its previous contents, but the paths are still expanded
-        /// and the form is refreshed from it.
+        /// Loads dataCl from selectedFileName by replacing the whole object, and returns false if
+        /// reading fails. Then an error is shown and dataCl keeps its previous contents, but the
+        /// paths are still expanded and the form is refreshed from it.
         /// </summary>
-        private void GetDataClass()
+        private bool GetDataClass()
         {
+            bool bOk = true;
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(DataClass));
-                IO.FileStream fs = new IO.FileStream(dataCl.selectedFileName, IO.FileMode.Open);
-                // Deserialising replaces dataCl with a new instance, so its selectedFileName is
-                // the value stored in the file, not the one just chosen in the dialog.
-                dataCl = (DataClass)serializer.Deserialize(fs);
-                fs.Close();
+                using (IO.FileStream fs = new IO.FileStream(dataCl.selectedFileName, IO.FileMode.Open))
+                {
+                    // Deserialising replaces dataCl with a new instance; it keeps the name just
+                    // chosen in the dialog, not the one stored in the file.
+                    DataClass tcl = (DataClass)serializer.Deserialize(fs);
+                    tcl.selectedFileName = dataCl.selectedFileName;
+                    dataCl = tcl;
+                }
             }
             catch (Exception ex)
             {
@@ -1371,9 +1382,11 @@ namespace GW_VisioAddin
                 MessageBox.Show(msg, "Error",
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Hand);
+                bOk = false;
             }
             settargetpath(dataCl.DataSet);
             initalFormSet();
+            return bOk;
         }
 
         /// <summary>
@@ -1584,26 +1597,31 @@ namespace GW_VisioAddin
         private void fileClearButton_Click(object sender, EventArgs e)
         {
             this.fileTextBox.Text = "";
+            dataCl.DataSet.dataName[0] = "";
         }
 
         private void fileClearButton2_Click(object sender, EventArgs e)
         {
             this.fileTextBox2.Text = "";
+            dataCl.DataSet.dataName[1] = "";
         }
 
         private void fileClearButton3_Click(object sender, EventArgs e)
         {
             this.fileTextBox3.Text = "";
+            dataCl.DataSet.dataName[2] = "";
         }
 
         private void fileClearButton4_Click(object sender, EventArgs e)
         {
             this.fileTextBox4.Text = "";
+            dataCl.DataSet.dataName[3] = "";
         }
 
         private void fileClearButton5_Click(object sender, EventArgs e)
         {
             this.fileTextBox5.Text = "";
+            dataCl.DataSet.dataName[4] = "";
         }
 
         /// <summary>
@@ -1621,9 +1639,10 @@ namespace GW_VisioAddin
                 try
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(DataClass));
-                    IO.FileStream fs = new IO.FileStream(openFileDialog1.FileName, IO.FileMode.Open);
-                    tcl = (DataClass)serializer.Deserialize(fs);
-                    fs.Close();
+                    using (IO.FileStream fs = new IO.FileStream(openFileDialog1.FileName, IO.FileMode.Open))
+                    {
+                        tcl = (DataClass)serializer.Deserialize(fs);
+                    }
                     tcl.selectedFileName = GW_VisioAddin.Properties.Resources.NoTitle;  // Title No title.
                 }
                 catch (Exception ex)

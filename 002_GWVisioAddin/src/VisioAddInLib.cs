@@ -83,11 +83,16 @@ namespace GW_VisioAddin
           if (!dataEnd)
           {
             mngInfo.SetCommand(GraphWeaverData.CommandID.redrawGraphPoint);
-            // bExecuting is reset to true only when the manager accepts the command; a rejected
-            // command leaves the value set by earlier code.
+            // A rejected command gets no callback, so the live run ends here: the readers are
+            // closed and bExecuting is cleared.
             if (this.visioManager.DoCommand(docIndex, mngInfo))
             {
               this.bExecuting = true;
+            }
+            else
+            {
+              DynamicGraphTerm();
+              this.bExecuting = false;
             }
           }
           else
@@ -313,8 +318,22 @@ namespace GW_VisioAddin
                 mngInfo.SetDocumentFile(docName, filePath, "");
               }
             }
-
-
+            else
+            {
+              System.Windows.Forms.MessageBox.Show(Properties.Resources.ErrMsg_OpenErrDocFile,
+                                                   this.setGraphForm.Text,
+                                                   MessageBoxButtons.OK,
+                                                   MessageBoxIcon.Hand);
+              bAbort = true;
+            }
+          }
+          else
+          {
+            System.Windows.Forms.MessageBox.Show(Properties.Resources.ErrMsg_OpenErrDocFile,
+                                                 this.setGraphForm.Text,
+                                                 MessageBoxButtons.OK,
+                                                 MessageBoxIcon.Hand);
+            bAbort = true;
           }
         }
 
@@ -334,9 +353,10 @@ namespace GW_VisioAddin
           mngInfo.SetDataSeriesNo(setGraphForm.seriesNo);
           if (setGraphForm.procDataCl.Dynamic_Graph)
           {
-            // Every dataName entry gets its state reset, not only those up to seriesNo; an empty
-            // name or a missing file counts as already finished, so it is never read.
-            for (int ix = 0; ix < setGraphForm.procDataCl.DataSet.dataName.Length; ix++)
+            // Each series up to seriesNo gets its state reset, as far as reading and
+            // DynamicGraphTerm go; an empty name or a missing file counts as already finished, so
+            // it is never read.
+            for (int ix = 0; ix < setGraphForm.seriesNo; ix++)
             {
               dynamicData[ix].pointList.Clear();
               if (setGraphForm.procDataCl.DataSet.dataName[ix] != "")
@@ -414,13 +434,24 @@ namespace GW_VisioAddin
 
           mngInfo.SetCommand(commandID);
 
+          bool bSent = false;
           try
           {
-            visioManager.DoCommand(docIndex, mngInfo);
+            bSent = visioManager.DoCommand(docIndex, mngInfo);
           }
           catch (System.Exception ex)
           {
             System.Windows.Forms.MessageBox.Show(ex.ToString());
+          }
+          // A command that was not taken gets no callback, so nothing else would clear bExecuting
+          // or close the live readers.
+          if (!bSent)
+          {
+            bExecuting = false;
+            if (setGraphForm.procDataCl.Dynamic_Graph)
+            {
+              DynamicGraphTerm();
+            }
           }
 
           // Shows the progress window only if bExecuting is still true; a callback that already
