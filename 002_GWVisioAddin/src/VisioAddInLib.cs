@@ -353,9 +353,9 @@ namespace GW_VisioAddin
           mngInfo.SetDataSeriesNo(setGraphForm.seriesNo);
           if (setGraphForm.procDataCl.Dynamic_Graph)
           {
-            // Each series up to seriesNo gets its state reset, as far as reading and
-            // DynamicGraphTerm go; an empty name or a missing file counts as already finished, so
-            // it is never read.
+            // The series up to seriesNo, the same ones that reading and DynamicGraphTerm cover,
+            // get their state reset; an empty name or a missing file counts as already finished,
+            // so it is never read.
             for (int ix = 0; ix < setGraphForm.seriesNo; ix++)
             {
               dynamicData[ix].pointList.Clear();
