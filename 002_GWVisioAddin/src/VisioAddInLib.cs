@@ -83,14 +83,15 @@ namespace GW_VisioAddin
           if (!dataEnd)
           {
             mngInfo.SetCommand(GraphWeaverData.CommandID.redrawGraphPoint);
-            // A rejected command gets no callback, so the live run ends here: the readers are
-            // closed and bExecuting is cleared.
+            // A rejected command gets no callback, so the live run ends here as a failure: the
+            // readers are closed and bExecuting is cleared.
             if (this.visioManager.DoCommand(docIndex, mngInfo))
             {
               this.bExecuting = true;
             }
             else
             {
+              eGWErrorID = ErrorID.InternalError;
               DynamicGraphTerm();
               this.bExecuting = false;
             }
