@@ -224,6 +224,9 @@ namespace Tests
                 data.SetDataRowData(0, Points(2, 20, -2, -20));
                 Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.drawGraphAll));
                 Assert.Equal(drawn, s.Shapes().Count(x => x.Is("Circle")));
+                // The line to a point left out was not drawn, and deletePoint passes over it.
+                Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.deletePoint));
+                Assert.DoesNotContain(s.Shapes(), x => x.Is("Circle"));
             }
         }
 

@@ -1074,6 +1074,12 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
                         // throw.
                         foreach (LineItem item in lineList)
                         {
+                            // As for a vertex left out above, a line that is not drawn has no
+                            // handle, so deletePoint passes over it.
+                            if (item != null)
+                            {
+                                item.Handle = null;
+                            }
                             if (item != null && item.Valid == true)
                             {
                                 // A line is drawn only when both end vertices are drawn, because
