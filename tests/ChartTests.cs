@@ -16,16 +16,6 @@ namespace Tests
     /// </summary>
     public class ChartTests
     {
-        static List<Point> Points(params double[] xy)
-        {
-            List<Point> points = new List<Point>();
-            for (int i = 0; i < xy.Length; i += 2)
-            {
-                points.Add(new Point(xy[i], xy[i + 1], 0));
-            }
-            return points;
-        }
-
         [Theory]
         [InlineData(CsvData.CSV_ENV_DATAORDER.series, '\t', "")]
         [InlineData(CsvData.CSV_ENV_DATAORDER.paralell, ';', "")]
@@ -37,7 +27,7 @@ namespace Tests
             try
             {
                 string dir = Charts.Folder();
-                List<Point> points = Points(1.5, 20.25, -3, 0.125);
+                List<Point> points = DrawTests.Points(1.5, 20.25, -3, 0.125);
                 CsvData.CSV_ENVIRONMENT env = new CsvData.CSV_ENVIRONMENT { dataOrder = order, demiliter = new[] { delimiter }, elementNum = 2 };
                 CsvData store = new CsvData();
                 store.setEnvironment(env);
@@ -69,12 +59,12 @@ namespace Tests
                 GraphWeaverData data = Charts.Request(GraphType.BarChart, "Output1", "", "");
                 data.SetGraphBar(0, new GraphWeaver_BarPack { width = 4, type = type, barColor = new RGB(ColorIndex.Red) });
                 data.SetDisableGraphBat(1);
-                data.SetDataRowData(0, Points(2, 1, 4, 2));
-                data.SetDataRowData(1, Points(6, 1, 8, 2));
+                data.SetDataRowData(0, DrawTests.Points(2, 1, 4, 2));
+                data.SetDataRowData(1, DrawTests.Points(6, 1, 8, 2));
                 Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.drawGraphAll));
                 Assert.Equal(2, s.Shapes().Count(x => x.Cells.ContainsKey("FillForegnd")));
 
-                data.SetDataRowData(0, Points(6, 1, 8, 2));
+                data.SetDataRowData(0, DrawTests.Points(6, 1, 8, 2));
                 Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.redrawGraphPoint));
             }
         }
@@ -90,7 +80,7 @@ namespace Tests
                 for (int i = 0; i < 3; i++)
                 {
                     data.SetGraphBar(i, new GraphWeaver_BarPack { width = 4, style = BarStyle.CumulativeRatio, type = type, barColor = new RGB(ColorIndex.Red + i) });
-                    data.SetDataRowData(i, Points(10 * (i + 1), 1, 10 * (i + 1), 2));
+                    data.SetDataRowData(i, DrawTests.Points(10 * (i + 1), 1, 10 * (i + 1), 2));
                 }
                 data.SetDisableGraphBat(1);
                 Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.drawGraphAll));
@@ -109,15 +99,15 @@ namespace Tests
             {
                 GraphWeaverData data = Charts.Request(GraphType.LineChart, "Output1", "", "", "");
                 data.SetGraphPoint(0, new GraphWeaver_PointPack { style = PointStyle.Square, size = 2, pointColor = new RGB(ColorIndex.Blue) });
-                data.SetDataRowData(0, Points(2, 20, 4, 40));
+                data.SetDataRowData(0, DrawTests.Points(2, 20, 4, 40));
                 data.SetDisableGraphPoint(1);
-                data.SetDataRowData(1, Points(2, 40, 4, 40));
+                data.SetDataRowData(1, DrawTests.Points(2, 40, 4, 40));
                 // The last point lies beyond the X axis, so its line is left out until it moves in.
-                data.SetDataRowData(2, Points(2, 60, 4, 60, 6, 60, 20, 60));
+                data.SetDataRowData(2, DrawTests.Points(2, 60, 4, 60, 6, 60, 20, 60));
                 Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.drawGraphAll));
                 Assert.Equal(2, s.Shapes().Count(x => x.Is("StraightLine") && x.Cells["BeginX"].Contains("!")));
 
-                data.SetDataRowData(2, Points(2, 60, 4, 60, 6, 60, 8, 60));
+                data.SetDataRowData(2, DrawTests.Points(2, 60, 4, 60, 6, 60, 8, 60));
                 Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.redrawGraphPoint));
                 Assert.Equal(ErrorID.NoError, s.Do(data, Cmd.redrawGraph));
                 Assert.Equal(3, s.Shapes().Count(x => x.Is("StraightLine") && x.Cells["BeginX"].Contains("!")));

@@ -17,7 +17,7 @@ namespace Tests
     /// </summary>
     public class DrawTests
     {
-        static List<Point> Points(params double[] xy)
+        internal static List<Point> Points(params double[] xy)
         {
             List<Point> points = new List<Point>();
             for (int i = 0; i < xy.Length; i += 2)
