@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -259,6 +260,32 @@ namespace Tests
             Assert.True(draw.drawAxis(attr, out handle));
             Assert.True(draw.clearObject(page, handle));
             Assert.Empty(Listed.Page(app.ActiveDocument.Listing(), name));
+        }
+
+        [Fact]
+        public void CellsAreWrittenWithADecimalPointInADecimalCommaCulture()
+        {
+            // Formulas are universal syntax, whatever the culture of the thread that draws.
+            CultureInfo before = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Visio.Application app = new Visio.Application();
+                VisioAddInLib_draw draw = new VisioAddInLib_draw(app);
+                string name = "Output1";
+                DrawAttribute attr = new DrawAttribute(draw.createPage(draw.createDocument(""), ref name));
+                attr.makePointAttr(new StringAttribute(), PointAttribute.FormTypes.Circle, 0, new DimValue(40.5, 20, 0), new DimValue(2.5));
+
+                object handle = null;
+                Assert.True(draw.drawPoint(attr, ref handle));
+                Listed point = Listed.Page(app.ActiveDocument.Listing(), name).Single();
+                Assert.Equal(40.5, point.Mm("PinX"));
+                Assert.Equal(2.5, point.Mm("Width"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = before;
+            }
         }
     }
 }

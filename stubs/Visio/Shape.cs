@@ -123,7 +123,7 @@ namespace Microsoft.Office.Interop.Visio
 
         internal void SetInches(string name, double value)
         {
-            SetFormula(name, string.Format("{0} in", value));
+            SetFormula(name, string.Format(CultureInfo.InvariantCulture, "{0} in", value));
         }
 
         internal void CopyFrom(Shape other)
@@ -271,16 +271,16 @@ namespace Microsoft.Office.Interop.Visio
         }
 
         /// <summary>
-        /// A formula that is a number with a unit (in, inch, mm, cm, deg) gives that value in the
-        /// unit asked for; a plain number is given as it is. Any other formula (an expression, or
-        /// no formula) gives 0.
+        /// A formula that is a number with a unit (in, inch, mm, cm, deg), in universal syntax with
+        /// a decimal point, gives that value in the unit asked for; a plain number is given as it
+        /// is. Any other formula (an expression, or no formula) gives 0.
         /// </summary>
         public double get_Result(object UnitsNameOrCode)
         {
             string[] parts = FormulaU.TrimStart('=').Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             double value;
             if (parts.Length == 0 || parts.Length > 2
-                || !double.TryParse(parts[0], NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+                || !double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out value))
             {
                 return 0;
             }

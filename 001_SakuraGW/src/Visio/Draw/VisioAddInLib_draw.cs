@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using Sakura.GW.AbstractLayer;
 using Sakura.GW.AbstractLayer.Visio;
@@ -464,14 +465,14 @@ namespace Sakura.GW.Visio.Draw
 
 					visPage.PageSheet.CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 								(short)Visio.VisRowIndices.visRowPage,
-								(short)Visio.VisCellIndices.visPageDrawingScale].FormulaU = string.Format("{0} {1}", scaling, UnitStr);
+								(short)Visio.VisCellIndices.visPageDrawingScale].FormulaU = string.Format(CultureInfo.InvariantCulture, "{0} {1}", scaling, UnitStr);
 
 					visPage.PageSheet.CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 								(short)Visio.VisRowIndices.visRowPage,
-								(short)Visio.VisCellIndices.visPageWidth].FormulaU = string.Format("{0} {1}", width, UnitStr);
+								(short)Visio.VisCellIndices.visPageWidth].FormulaU = string.Format(CultureInfo.InvariantCulture, "{0} {1}", width, UnitStr);
 					visPage.PageSheet.CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 								(short)Visio.VisRowIndices.visRowPage,
-								(short)Visio.VisCellIndices.visPageHeight].FormulaU = string.Format("{0} {1}", height, UnitStr);
+								(short)Visio.VisCellIndices.visPageHeight].FormulaU = string.Format(CultureInfo.InvariantCulture, "{0} {1}", height, UnitStr);
 					return true;
 				}
 				catch (Exception e)
@@ -552,7 +553,7 @@ namespace Sakura.GW.Visio.Draw
 							visShape.Text = strAttr.str;
 							visShape.LineStyle = "Text Only";
 							visShape.FillStyle = "Text Only";
-							visShape.CellsU["Char.size"].FormulaU = string.Format("{0} {1}",
+							visShape.CellsU["Char.size"].FormulaU = string.Format(CultureInfo.InvariantCulture, "{0} {1}",
 							strAttr.fontSize, strAttr.UnitStr);
 							// GUARD makes the box size follow the text, so later text changes
 							// resize it and manual resizes cannot override it.
@@ -562,7 +563,7 @@ namespace Sakura.GW.Visio.Draw
 							RGB.ToString(strAttr.Color));
 							if (strAttr.angle != 0)
 							{
-								visShape.CellsU["Angle"].FormulaU = string.Format("{0} deg", strAttr.angle);
+								visShape.CellsU["Angle"].FormulaU = string.Format(CultureInfo.InvariantCulture, "{0} deg", strAttr.angle);
 							}
 
 							// The LocPin formulas decide which point of the text box sits on
@@ -804,7 +805,7 @@ namespace Sakura.GW.Visio.Draw
 								FormulaIDList.Add((short)Visio.VisSectionIndices.visSectionCharacter);
 								FormulaIDList.Add((short)0);
 								FormulaIDList.Add((short)Visio.VisCellIndices.visCharacterSize);
-								FormulaStrList.Add(string.Format("={0} {1}",
+								FormulaStrList.Add(string.Format(CultureInfo.InvariantCulture, "={0} {1}",
 								attrStrList[i].fontSize, attrStrList[i].UnitStr));
 
 								FormulaIDList.Add((short)retIds.GetValue(i));
@@ -832,7 +833,7 @@ namespace Sakura.GW.Visio.Draw
 									FormulaIDList.Add((short)Visio.VisSectionIndices.visSectionObject);
 									FormulaIDList.Add((short)Visio.VisRowIndices.visRowXFormOut);
 									FormulaIDList.Add((short)Visio.VisCellIndices.visXFormAngle);
-									FormulaStrList.Add(string.Format("{0} deg", attrStrList[i].angle));
+									FormulaStrList.Add(string.Format(CultureInfo.InvariantCulture, "{0} deg", attrStrList[i].angle));
 								}
 							}
 							Array formulaIds = FormulaIDList.ToArray();
@@ -1199,14 +1200,14 @@ namespace Sakura.GW.Visio.Draw
 								posY -= (barAttr.StartPosition.Y - barAttr.EndPosition.Y);
 								visShape.CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 										(short)Visio.VisRowIndices.visRowXFormOut,
-										(short)Visio.VisCellIndices.visXFormPinY].FormulaU = string.Format("{0} {1}",
+										(short)Visio.VisCellIndices.visXFormPinY].FormulaU = string.Format(CultureInfo.InvariantCulture, "{0} {1}",
 										posY, barAttr.UnitStr);
 							}
 							else
 							{
 								visShape.CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 										(short)Visio.VisRowIndices.visRowXFormOut,
-										(short)Visio.VisCellIndices.visXFormHeight].FormulaU = string.Format("{0} {1}",
+										(short)Visio.VisCellIndices.visXFormHeight].FormulaU = string.Format(CultureInfo.InvariantCulture, "{0} {1}",
 										barAttr.StartPosition.Y - barAttr.EndPosition.Y, barAttr.UnitStr);
 							}
 						}
@@ -1231,14 +1232,14 @@ namespace Sakura.GW.Visio.Draw
 								posX -= (barAttr.StartPosition.X - barAttr.EndPosition.X);
 								visShape.CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 										(short)Visio.VisRowIndices.visRowXFormOut,
-										(short)Visio.VisCellIndices.visXFormPinX].FormulaU = string.Format("{0} {1}",
+										(short)Visio.VisCellIndices.visXFormPinX].FormulaU = string.Format(CultureInfo.InvariantCulture, "{0} {1}",
 										posX, barAttr.UnitStr);
 							}
 							else
 							{
 								visShape.CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 										(short)Visio.VisRowIndices.visRowXFormOut,
-										(short)Visio.VisCellIndices.visXFormWidth].FormulaU = string.Format("{0} {1}",
+										(short)Visio.VisCellIndices.visXFormWidth].FormulaU = string.Format(CultureInfo.InvariantCulture, "{0} {1}",
 										barAttr.StartPosition.X - barAttr.EndPosition.X, barAttr.UnitStr);
 							}
 						}
@@ -1446,12 +1447,12 @@ namespace Sakura.GW.Visio.Draw
 					idList.Add((short)Visio.VisCellIndices.visXFormPinX);
 					// PinX and PinY use the UnitStr argument rather than the unit of the DimValue,
 					// while setShapePinMany uses each position's own UnitStr.
-					strList.Add(string.Format("{0} {1}", PinXY.X, UnitStr));
+					strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", PinXY.X, UnitStr));
 
 					idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 					idList.Add((short)Visio.VisRowIndices.visRowXFormOut);
 					idList.Add((short)Visio.VisCellIndices.visXFormPinY);
-					strList.Add(string.Format("{0} {1}", PinXY.Y, UnitStr));
+					strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", PinXY.Y, UnitStr));
 
 					Array formulaIds = idList.ToArray();
 					Array formulaStr = strList.ToArray();
@@ -1500,13 +1501,13 @@ namespace Sakura.GW.Visio.Draw
 					idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 					idList.Add((short)Visio.VisRowIndices.visRowXFormOut);
 					idList.Add((short)Visio.VisCellIndices.visXFormPinX);
-					strList.Add(string.Format("{0} {1}", position.X, position.UnitStr));
+					strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", position.X, position.UnitStr));
 
 					idList.Add((short)IdList.GetValue(i));
 					idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 					idList.Add((short)Visio.VisRowIndices.visRowXFormOut);
 					idList.Add((short)Visio.VisCellIndices.visXFormPinY);
-					strList.Add(string.Format("{0} {1}", position.Y, position.UnitStr));
+					strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", position.Y, position.UnitStr));
 
 					if (LocPinXList[i]!="")
 					{
@@ -1559,22 +1560,22 @@ namespace Sakura.GW.Visio.Draw
 					idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 					idList.Add((short)Visio.VisRowIndices.visRowXForm1D);
 					idList.Add((short)Visio.VisCellIndices.vis1DBeginX);
-					strList.Add(string.Format("{0} {1}", StartPos.X, UnitStr));
+					strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", StartPos.X, UnitStr));
 
 					idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 					idList.Add((short)Visio.VisRowIndices.visRowXForm1D);
 					idList.Add((short)Visio.VisCellIndices.vis1DBeginY);
-					strList.Add(string.Format("{0} {1}", StartPos.Y, UnitStr));
+					strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", StartPos.Y, UnitStr));
 
 					idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 					idList.Add((short)Visio.VisRowIndices.visRowXForm1D);
 					idList.Add((short)Visio.VisCellIndices.vis1DEndX);
-					strList.Add(string.Format("{0} {1}", EndPos.X, UnitStr));
+					strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", EndPos.X, UnitStr));
 
 					idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 					idList.Add((short)Visio.VisRowIndices.visRowXForm1D);
 					idList.Add((short)Visio.VisCellIndices.vis1DEndY);
-					strList.Add(string.Format("{0} {1}", EndPos.Y, UnitStr));
+					strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", EndPos.Y, UnitStr));
 
 					Array formulaIds = idList.ToArray();
 					Array formulaStr = strList.ToArray();
@@ -1602,10 +1603,10 @@ namespace Sakura.GW.Visio.Draw
 				{
 					visShape.CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 								(short)Visio.VisRowIndices.visRowXFormOut,
-								(short)Visio.VisCellIndices.visXFormWidth].FormulaU = string.Format("{0} {1}", Width, UnitStr);
+								(short)Visio.VisCellIndices.visXFormWidth].FormulaU = string.Format(CultureInfo.InvariantCulture, "{0} {1}", Width, UnitStr);
 					visShape.CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 								(short)Visio.VisRowIndices.visRowXFormOut,
-								(short)Visio.VisCellIndices.visXFormHeight].FormulaU = string.Format("{0} {1}", Height, UnitStr);
+								(short)Visio.VisCellIndices.visXFormHeight].FormulaU = string.Format(CultureInfo.InvariantCulture, "{0} {1}", Height, UnitStr);
 				}
 				catch (Exception e)
 				{
@@ -1648,8 +1649,8 @@ namespace Sakura.GW.Visio.Draw
 			{
 				for (int i = 0; i < IdList.Length; i++)
 				{
-					strList.Add(string.Format("{0} {1}", WidthList[i], UnitStrList[i]));
-					strList.Add(string.Format("{0} {1}", HeightList[i], UnitStrList[i]));
+					strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", WidthList[i], UnitStrList[i]));
+					strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", HeightList[i], UnitStrList[i]));
 				}
 				Array formulaIds = idList.ToArray();
 				Array formulaStr = strList.ToArray();
@@ -1779,7 +1780,7 @@ namespace Sakura.GW.Visio.Draw
 					idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 					idList.Add((short)Visio.VisRowIndices.visRowLine);
 					idList.Add((short)Visio.VisCellIndices.visLineWeight);
-					strList.Add(string.Format("{0} {1}", LineAttr.Thickness, LineAttr.UnitStr));
+					strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", LineAttr.Thickness, LineAttr.UnitStr));
 
 					Array formulaIds = idList.ToArray();
 					Array formulaStr = strList.ToArray();
@@ -1825,7 +1826,7 @@ namespace Sakura.GW.Visio.Draw
 				idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 				idList.Add((short)Visio.VisRowIndices.visRowLine);
 				idList.Add((short)Visio.VisCellIndices.visLineWeight);
-				strList.Add(string.Format("{0} {1}", visting.Thickness, visting.UnitStr));
+				strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", visting.Thickness, visting.UnitStr));
 				i++;
 			}
 			{
@@ -2022,25 +2023,25 @@ namespace Sakura.GW.Visio.Draw
 				idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 				idList.Add((short)Visio.VisRowIndices.visRowXForm1D);
 				idList.Add((short)Visio.VisCellIndices.vis1DBeginX);
-				strList.Add(string.Format("{0} {1}", posStartList[i].X, posStartList[i].UnitStr));
+				strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", posStartList[i].X, posStartList[i].UnitStr));
 
 				idList.Add((short)IdList.GetValue(i));
 				idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 				idList.Add((short)Visio.VisRowIndices.visRowXForm1D);
 				idList.Add((short)Visio.VisCellIndices.vis1DBeginY);
-				strList.Add(string.Format("{0} {1}", posStartList[i].Y, posStartList[i].UnitStr));
+				strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", posStartList[i].Y, posStartList[i].UnitStr));
 
 				idList.Add((short)IdList.GetValue(i));
 				idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 				idList.Add((short)Visio.VisRowIndices.visRowXForm1D);
 				idList.Add((short)Visio.VisCellIndices.vis1DEndX);
-				strList.Add(string.Format("{0} {1}", posEndList[i].X, posEndList[i].UnitStr));
+				strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", posEndList[i].X, posEndList[i].UnitStr));
 
 				idList.Add((short)IdList.GetValue(i));
 				idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 				idList.Add((short)Visio.VisRowIndices.visRowXForm1D);
 				idList.Add((short)Visio.VisCellIndices.vis1DEndY);
-				strList.Add(string.Format("{0} {1}", posEndList[i].Y, posEndList[i].UnitStr));
+				strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", posEndList[i].Y, posEndList[i].UnitStr));
 			}
 			{
 				Array formulaIds = idList.ToArray();
