@@ -1,420 +1,206 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 
 namespace Sakura.GW.Lib.File
 {
-    //-------------------------------------
-    //
-    //-------------------------------------
-    public class BaseAccess
-    {
-        //------------------------------------
-        //【説明】入出力バッファ
-        private string strBuff;
-        public string buffer{
-            get{return strBuff;}
-            set{strBuff=value;}
-        }
+	/// @file	FileAccess.cs
+	/// @brief	ファイルアクセスのインターフェース定義
+	/// @version 1.0
 
-        //-----------------------------------------
-        //【説明】空の派生クラス
-        //-----------------------------------------
-        public virtual bool open(string fileName)
-        {
-            return (true);
-        }
-        //-----------------------------------------
-        //【説明】空の派生クラス
-        //-----------------------------------------
-        public virtual bool close()
-        {
-            return (true);
-        }
-        //-----------------------------------------
-        //【説明】空の派生クラス
-        //-----------------------------------------
-        public virtual bool readLine()
-        {
-            return (true);
-        }
-        //-----------------------------------------
-        //【説明】空の派生クラス
-        //-----------------------------------------
-        public virtual bool writeLine()
-        {
-            return (true);
-        }
-    }
+	public class FileAccess
+	{
+		public enum MODE
+		{
+			modeRead,
+			modeWrite
+		}
 
-    //-------------------------------------
-    //
-    //-------------------------------------
-    public class FileReader : BaseAccess
-    {
-        //------------------------------------
-        //【説明】入出力ストリーム
-        private StreamReader stream;
+		public enum Type
+		{
+			kindText,
+			kindBinary
+		}
 
-        //-----------------------------------------
-        //【説明】変数を初期化する。
-        //-----------------------------------------
-        public FileReader()
-        {
-            stream = null;      //streamクリア
-        }
+		private BaseAccess accessor;	// アクセス管理クラスのインスタンスを保持する参照変数
+		private string fileName;		// ファイル名
+		private MODE fileMode;			// オープンモード
+		private Type fileKind;			// ファイルの形式
 
-        //-----------------------------------------
-        //【説明】対象ファイルの指定とオープンを行う。
-        //【戻り値】オープン結果
-        //-----------------------------------------
-        public override bool open(string fileName)
-        {
-            bool bRes =true;
-            try
-            {
-                // Any exception while opening is reported only as false.
-                stream=new StreamReader(fileName);
-            }
-            catch (Exception)
-            {
-                bRes = false;
-            }
-            return (bRes);
-        }
+		/// コンストラクタ
+		public FileAccess()
+		{
+			accessor = null;
+			fileName = "";
+			fileMode = MODE.modeRead;
+			fileKind = Type.kindText;
+		}
 
-        //-----------------------------------------
-        //【説明】クローズ処理
-        //【戻り値】クローズ結果
-        //-----------------------------------------
-        public override bool close()
-        {
-            if (stream != null)
-            {
-                try
-                {
-                    stream.Close();
-                }
-                catch (Exception )
-                {
-                    //既に閉じられていた場合は例外が発生するがそのまま無視する
-                }
-            }
+		/// コンストラクタ
+		public FileAccess(string name)
+			: this()
+		{
+			fileName = name;
+		}
 
-            return (true);
-        }
-        
-        //-----------------------------------------
-        //【説明】一行読みこみ
-        //【備考】読み込んだ文字列がNULLの場合は何もしない。
-        //【戻り値】読み込み結果
-        //-----------------------------------------
-        public override bool readLine()
-        {
-            bool bRes=false;
-            if (stream != null)
-            {
-                try
-                {
-                    // Peek returning below zero means end of stream, so readLine returns false and
-                    // buffer keeps its previous content.
-                    if (stream.Peek() >= 0)
-                    {
-                        buffer = stream.ReadLine();
-                        bRes = true;
-                    }
-                }
-                catch (Exception)
-                {
-                    //読み込みでエラーが発生しても無視
-                }
-            }
+		/// コンストラクタ
+		public FileAccess(string name, MODE mode)
+			: this()
+		{
+			fileName = name;
+			fileMode = mode;
+		}
 
-            return (bRes);
-        }
-    };
+		/// オープン（指定ファイル：ファイルアクセスは読込/テキスト）
+		public bool open(string name)
+		{
+			fileName = name;
+			return open();
+		}
 
-    //-------------------------------------
-    //
-    //-------------------------------------
-    public class FileWriter : BaseAccess
-    {
-        //------------------------------------
-        //【説明】入出力ストリーム
-        private StreamWriter stream;
+		/// オープン（指定ファイル/オープンモード：テキスト形式）
+		public bool open(string name, MODE mode)
+		{
+			fileName = name;
+			fileMode = mode;
 
-        //-----------------------------------------
-        //【説明】変数を初期化する。
-        //-----------------------------------------
-        public FileWriter()
-        {
-            stream = null;      //streamクリア
-        }
+			return open();
+		}
 
-        //-----------------------------------------
-        //【説明】対象ファイルの指定とオープンを行う。
-        //【備考】FileMode = Create ,すなわち新規作成
-        //【戻り値】オープン結果
-        //-----------------------------------------
-        public override bool open(string fileName)
-        {
-            bool bRes = true;
-            try
-            {
-                // StreamWriter creates the file or overwrites an existing one.
-                stream = new StreamWriter(fileName);
-            }
-            catch (Exception)
-            {
-                bRes = false;
-            }
-            return (bRes);
-        }
+		/// オープン（ファイルアクセスクラスで管理するファイル）
+		public bool open()
+		{
+			bool retBool = false;
 
-        //-----------------------------------------
-        //【説明】クローズ処理
-        //【戻り値】クローズ結果
-        //-----------------------------------------
-        public override bool close()
-        {
-            if (stream != null)
-            {
-                try
-                {
-                    stream.Close();
-                }
-                catch (Exception)
-                {
-                    //既に閉じられていた場合は例外が発生するがそのまま無視する
-                }
-            }
+			// The accessor is rebuilt on every open from the current kind and mode, so a mode
+			// change takes effect only at the next open. A file still open here is closed first.
+			close();
+			accessor = getAccessor();
 
-            return (true);
-        }
-      
-        //-----------------------------------------
-        //【説明】対象ファイルへのテキスト書き込み。
-        //【戻り値】書き込み結果
-        //-----------------------------------------
-        public override bool writeLine()
-        {
-            bool bRes = false;
-            if (stream != null)
-            {
-                try
-                {
-                    stream.WriteLine(buffer);
-                    // Each line is flushed immediately, so everything written before a failure is
-                    // already on disk.
-                    stream.Flush();
-                    bRes = true;
-                }
-                catch (Exception)
-                {
-                }
-            }
+			if (accessor != null)
+			{
+				retBool = accessor.open(fileName);
+			}
 
-            return (bRes);
-        }
-    };
-    
-    //-------------------------------------
-    //
-    //-------------------------------------
-    public class FileBinaryReader : BaseAccess
-    {
-        //------------------------------------
-        //【説明】入出力ストリーム
-        private FileStream stream;
+			return retBool;
+		}
 
-        //-----------------------------------------
-        //【説明】変数を初期化する。
-        //-----------------------------------------
-        public FileBinaryReader()
-        {
-            stream = null;      //streamクリア
-        }
+		/// クローズ
+		public bool close()
+		{
+			if (accessor != null)
+			{
+				accessor.close();
+			}
 
-        //-----------------------------------------
-        //【説明】対象ファイルの指定とオープンを行う。
-        //【戻り値】オープン結果
-        //-----------------------------------------
-        public override bool open(string fileName)
-        {
-            bool bRes = true;
-            try
-            {
-                stream = new FileStream(fileName, FileMode.Open);
-            }
-            catch (Exception)
-            {
-                bRes = false;
-            }
-            return (bRes);
-        }
+			// Always reports success, even when nothing was open.
+			return true;
+		}
 
-        //-----------------------------------------
-        //【説明】クローズ処理
-        //【戻り値】クローズ結果
-        //-----------------------------------------
-        public override bool close()
-        {
-            if (stream != null)
-            {
-                try
-                {
-                    stream.Close();
-                }
-                catch (Exception )
-                {
-                    //既に閉じられていた場合は例外が発生するがそのまま無視する
-                }
-            }
+		/// 1行読込
+		public string readLine()
+		{
+			string retStr = null;
 
-            return (true);
-        }
+			// Null means either no open accessor or a failed read; callers cannot tell end of
+			// input from an error.
+			if ((accessor != null) && (accessor.readLine()))
+			{
+				retStr = accessor.buffer;
+			}
 
-        //-----------------------------------------
-        //【説明】ファイル全体をバイト列として読みこむ。
-        //【戻り値】読み込み結果
-        //-----------------------------------------
-        public override bool readLine()
-        {
-            bool bRes = false;
-            if (stream != null)
-            {
-                BinaryReader reader = new BinaryReader(stream);
-                if(reader != null)
-                {
-                    // The cast limits a single read to int.MaxValue bytes.
-                    int len = (int)(stream.Length);
-                    List<byte> readDat = new List<byte>();
-                    try
-                    {
-                        readDat.AddRange(reader.ReadBytes(len));
-                        buffer = byteArrayTo(readDat.ToArray());
-                        bRes = true;
-                    }
-                    catch (Exception)
-                    {
-                    }
-                }
-            }
+			return retStr;
+		}
 
-            return (bRes);
-        }
+		/// 1行書込
+		public bool writeLine(string line)
+		{
+			bool retBool = false;
 
-        //-----------------------------------------
-        //【説明】バイトデータを文字列へ変換
-        //【備考】未実装関数
-        //【戻り値】バイトデータ文字列
-        //-----------------------------------------
-        private string byteArrayTo(byte[] data)
-        {
-            string val = "";
+			if (accessor != null)
+			{
+				// The line is passed through the accessor's shared buffer, which the write then
+				// reads.
+				accessor.buffer = line;
 
-            return val;
-        }
+				if (accessor.writeLine())
+				{
+					retBool = true;
+				}
+			}
 
-    }
+			return retBool;
+		}
 
-    //-------------------------------------
-    //
-    //-------------------------------------
-    public class FileBinaryWriter : BaseAccess
-    {
-        //------------------------------------
-        //【説明】入出力ストリーム
-        private FileStream stream;
+		/// 実在性チェック
+		public static bool exist(string name)
+		{
+			return System.IO.File.Exists(name);
+		}
 
-        //-----------------------------------------
-        //【説明】変数を初期化する。
-        //-----------------------------------------
-        public FileBinaryWriter()
-        {
-            stream = null;      //streamクリア
-        }
+		/// 廃棄
+		public static bool dispose(string name)
+		{
+			bool retBool = false;
 
-        //-----------------------------------------
-        //【説明】対象ファイルの指定とオープンを行う。
-        //【備考】FileMode = Create ,すなわち新規作成
-        //【戻り値】オープン結果
-        //-----------------------------------------
-        public override bool open(string fileName)
-        {
-            bool bRes = true;
-            try
-            {
-                stream = new FileStream(fileName, FileMode.Create);
-            }
-            catch (Exception)
-            {
-                bRes = false;
-            }
-            return (bRes);
-        }
+			// A missing file returns false, the same as a failed delete, and any delete exception
+			// is swallowed.
+			if (exist(name))
+			{
+				try
+				{
+					System.IO.File.Delete(name);
+					retBool = true;
+				}
+				catch (Exception)
+				{
+					// 異常完了
+				}
+			}
 
-        //-----------------------------------------
-        //【説明】クローズ処理
-        //【戻り値】クローズ結果
-        //-----------------------------------------
-        public override bool close()
-        {
-            if (stream != null)
-            {
-                try
-                {
-                    stream.Close();
-                }
-                catch (Exception)
-                {
-                    //既に閉じられていた場合は例外が発生するがそのまま無視する
-                }
-            }
+			return retBool;
+		}
 
-            return (true);
-        }
+		/// ドライバの生成
+		private BaseAccess getAccessor()
+		{
+			BaseAccess retBaseAccess = null;
 
-        //-----------------------------------------
-        //【説明】対象ファイルへのバイナリ書き込み。
-        //【戻り値】書き込み結果
-        //-----------------------------------------
-        public override bool writeLine()
-        {
-            bool bRes = false;
-            if (stream != null)
-            {
-                BinaryWriter writer = new BinaryWriter(stream);
-                if (writer != null)
-                {
-                    byte[] writeDat = toByteArray();
-                    try
-                    {
-                        writer.Write(writeDat);
-                        bRes = true;
-                    }
-                    catch (Exception)
-                    {
-                        
-                    }
-                }
-            }
+			// Nothing in this class ever sets the kind to binary, so only the text reader or
+			// writer is built here.
+			if (fileKind == Type.kindText)
+			{
+				switch (fileMode)
+				{
+					case MODE.modeRead:
+						retBaseAccess = new FileReader();
+						break;
 
-            return (bRes);
-        }
+					case MODE.modeWrite:
+						retBaseAccess = new FileWriter();
+						break;
 
-        //-----------------------------------------
-        //【説明】文字列をバイト列変換
-        //【備考】未実装関数
-        //【戻り値】バイト列文字列
-        //-----------------------------------------
-        private byte[] toByteArray()
-        {
-            string val = buffer;
-            int len = val.Length;
-            byte[] data = new byte[len];
-            return data;
-        }
-    };
+					default:
+						break;
+				}
+			}
+			else if (fileKind == Type.kindBinary)
+			{
+				switch (fileMode)
+				{
+					case MODE.modeRead:
+						retBaseAccess = new FileBinaryReader();
+						break;
 
+					case MODE.modeWrite:
+						retBaseAccess = new FileBinaryWriter();
+						break;
+
+					default:
+						break;
+				}
+			}
+
+			return retBaseAccess;
+		}
+	}
 }
