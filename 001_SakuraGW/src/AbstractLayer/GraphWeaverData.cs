@@ -346,9 +346,9 @@ namespace Sakura.GW.AbstractLayer
             }
 
 
-            public void SetGraphAxis(AxisSpec axisSpec, bool bEnable, double min, double max, double tics, int mTics, double tickness, long axisColorRGB)
+            public void SetGraphAxis(AxisSpec axisSpec, bool bEnable, double min, double max, double tics, int mTics, double thickness, long axisColorRGB)
             {
-                localSheetInfo.SetAxis(bEnable, convAxisSpec(axisSpec), min, max, tics, mTics, tickness, axisColorRGB);
+                localSheetInfo.SetAxis(bEnable, convAxisSpec(axisSpec), min, max, tics, mTics, thickness, axisColorRGB);
             }
 
             public void SetGraphAxisDetail(AxisSpec axisSpec, String title , double fontSize, long fontColor, double ticLength, double ticThickness, long ticColor, double ticFontSize, long ticFontColor, double mTicLength, double mTicThickness, long mTicColor)
@@ -858,9 +858,9 @@ namespace Sakura.GW.AbstractLayer
             PageInfo.SetGraphAxisStyle(pack.axisSpec, pack.arrowStyle);
         }
 
-        public void SetGraphAxis(AxisSpec axisSpec, bool bEnable, double min, double max, double tics, int mTics, double tickness, RGB axisColor)
+        public void SetGraphAxis(AxisSpec axisSpec, bool bEnable, double min, double max, double tics, int mTics, double thickness, RGB axisColor)
         {
-            PageInfo.SetGraphAxis(axisSpec, bEnable, min, max, tics, mTics, tickness, axisColor.ToLong());
+            PageInfo.SetGraphAxis(axisSpec, bEnable, min, max, tics, mTics, thickness, axisColor.ToLong());
         }
 
         public void SetGraphAxisDetail(AxisSpec axisSpec, String title, double fontSize, RGB fontColor, double ticLength, double ticThickness, RGB ticColor, double ticFontSize, RGB ticFontColor, double mTicLength, double mTicThickness, RGB mTicColor)

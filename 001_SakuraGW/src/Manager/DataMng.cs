@@ -45,10 +45,10 @@ namespace Sakura.GW.Manager
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        /// <param name="recieveQueue">受信キュー</param>
+        /// <param name="receiveQueue">受信キュー</param>
         /// <param name="LogQueue">ログキュー</param>
-        public DataMng(MsgQueue recieveQueue, MsgQueue LogQueue)
-            : base("DataMng", recieveQueue, LogQueue)
+        public DataMng(MsgQueue receiveQueue, MsgQueue LogQueue)
+            : base("DataMng", receiveQueue, LogQueue)
         {
             this.dataList = new List<DataInfo>();
         }
@@ -250,9 +250,7 @@ namespace Sakura.GW.Manager
         /// <returns>リクエストのインスタンス</returns>
         public object makeCommand(DataMngCommand.CommID command, List<DataInfo> infos)
         {
-            DataMngCommand comm = new DataMngCommand(command, infos);
-
-            return (object)comm;
+            return new DataMngCommand(command, infos);
         }
         
         /// <summary>
@@ -345,16 +343,16 @@ namespace Sakura.GW.Manager
         {
             DataWrapper wrapper = null;
             DataError err = DataError.NoError;
-            String path;
             String filename;
-            data.getFile(out path, out filename);
+            String path;
+            data.getFile(out filename, out path);
 
             // データのインスタンスは引数の種別から選択する
             IDataAccess instDAC = getDataLib(data.getFileType());
 
             if (instDAC != null)
             {
-                instDAC.SetLocation(path, filename);
+                instDAC.SetLocation(filename, path);
 
                 // LIMIT_SIZE is in kilobytes, so files are capped at 1000 KB, about 1 MB.
                 instDAC.SetLimit(LIMIT_SIZE);
@@ -409,7 +407,7 @@ namespace Sakura.GW.Manager
                 else
                 {
                     err = DataError.InternalError;
-                    loggingStrFmt("データ読み込み処理に失敗しました。：[{0}][{1}]", path, filename);
+                    loggingStrFmt("データ読み込み処理に失敗しました。：[{0}][{1}]", filename, path);
                 }
             }
             else
@@ -430,20 +428,20 @@ namespace Sakura.GW.Manager
         private int getElementCount(ELEMENTTYPE type)
         {
             // 2 is the default for element types that have no case below.
-            int eReturn = 2;
+            int count = 2;
             switch (type) 
             {
                 case ELEMENTTYPE.One:
-                    eReturn = 1;
+                    count = 1;
                     break;
                 case ELEMENTTYPE.Two:
-                    eReturn = 2;
+                    count = 2;
                     break;
                 case ELEMENTTYPE.Three:
-                    eReturn = 3;
+                    count = 3;
                     break;
             }
-            return eReturn;
+            return count;
         }
 
         /// <summary>
@@ -454,9 +452,9 @@ namespace Sakura.GW.Manager
         private DataError saveData(DataInfo data)
         {
             DataError err = DataError.NoError;
-            string path;
             string filename;
-            data.getFile(out path, out filename);
+            string path;
+            data.getFile(out filename, out path);
 
             // データのインスタンスは引数の種別から選択する
             Sakura.GW.Lib.Data.BaseData inst = getDataLib(data.getFileType());
@@ -465,12 +463,12 @@ namespace Sakura.GW.Manager
             // returned, as loadData does.
             if (inst != null)
             {
-                inst.SetLocation(path, filename);
+                inst.SetLocation(filename, path);
                 inst.setData(data.getPoint());
                 err = inst.Store();
                 if (err != DataError.NoError)
                 {
-                    loggingStrFmt("データ書き込み処理に失敗しました。：[{0}][{1}]", path, filename);
+                    loggingStrFmt("データ書き込み処理に失敗しました。：[{0}][{1}]", filename, path);
                 }
             }
             else
@@ -488,16 +486,16 @@ namespace Sakura.GW.Manager
         private DataError eraseData(DataInfo data)
         {
             DataError err = DataError.NoError;
-            string path;
             string filename;
-            data.getFile(out path, out filename);
+            string path;
+            data.getFile(out filename, out path);
 
             Sakura.GW.Lib.Data.BaseData inst = getDataLib(data.getFileType());
 
             if (inst != null)
             {
                 // A false result is reported as DeleteError.
-                inst.SetLocation(path, filename);
+                inst.SetLocation(filename, path);
                 if (inst.Dispose() == false)
                 {
                     err = DataError.DeleteError;

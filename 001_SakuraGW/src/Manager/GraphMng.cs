@@ -68,15 +68,14 @@ namespace Sakura.GW.Manager
                             object  obj             = msg.getPayload();
                             if ( obj  != null )
                             {
-                                ReqComm     = null;
                                 ReqComm     = obj as GraphMngCommand;
                                 if ( obj != null )
                                 {
                                     graphInfo   = ReqComm.graphInfo;
                                     dataInfos   = ReqComm.dataInfos;
                                 }
-                                // A payload of another type leaves ReqComm null, and this
-                                // dereference then throws.
+                                // A payload of another type leaves ReqComm null, and reading
+                                // its fields then throws.
                                 errID       = doCommand(ReqComm.commandID);
                             }
 
@@ -97,8 +96,7 @@ namespace Sakura.GW.Manager
         /// </summary>
         private ErrorID doCommand( GraphMngCommand.CommID commID )
         {
-            bool        bret = false;     
-            RetCode     ret = new RetCode(bret); 
+            RetCode     ret = new RetCode(false); 
             ErrorID     errID = ErrorID.NotSupportCommand;
 
             if (commID == GraphMngCommand.CommID.GraphLoad)
@@ -157,8 +155,7 @@ namespace Sakura.GW.Manager
                 ChartMaker makeChart = graphInfo.GraphChartMaker;
                 if (makeChart == null)
                 {
-                    errID = ErrorID.GraphFormatError;
-                    return errID;
+                    return ErrorID.GraphFormatError;
                 }
                                 
                 // Old points are cleared before the new ones are added, so a reload replaces the

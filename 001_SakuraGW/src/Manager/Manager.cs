@@ -10,11 +10,11 @@ using System.Security.Permissions;
 
 namespace Sakura.GW.Manager
 {
-    #region "LogginMngComm"
+    #region "LoggingMngComm"
     /// <summary>
     /// LoggingMngにロギング情報送信用のクラス
     /// </summary>
-    public class LogginMngComm
+    public class LoggingMngComm
     {
         public enum CommId
         {
@@ -37,7 +37,7 @@ namespace Sakura.GW.Manager
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        public LogginMngComm()
+        public LoggingMngComm()
         {
             CommandId = CommId.None;
             StrLog = new Queue<string>();
@@ -215,11 +215,11 @@ namespace Sakura.GW.Manager
                 try
                 {
                     // まず子供を全部停止しに行く// 
-                    foreach (KeyValuePair<string, childMngInfo> ant in childInfo)
+                    foreach (KeyValuePair<string, childMngInfo> entry in childInfo)
                     {
-                        if (ant.Value != null)
+                        if (entry.Value != null)
                         {
-                            MsgQueue childQueue = ant.Value.msgQueue;
+                            MsgQueue childQueue = entry.Value.msgQueue;
                             if (childQueue != null)
                             {
                                 childQueue.sendMessage(classID, childQueue.ownerID, Message.makeCommand(Message.CommandId.Terminate), ErrorID.NoError);
@@ -227,11 +227,11 @@ namespace Sakura.GW.Manager
                         }
                     }
                     // 子供の終了を待つ//
-                    foreach (KeyValuePair<string, childMngInfo> ant in childInfo)
+                    foreach (KeyValuePair<string, childMngInfo> entry in childInfo)
                     {
-                        if (ant.Value != null)
+                        if (entry.Value != null)
                         {
-                            Thread childThread = ant.Value.threadHandle;
+                            Thread childThread = entry.Value.threadHandle;
                             if (childThread != null)
                             {
                                 // Join has no timeout. A child that never sees its Terminate
@@ -306,12 +306,12 @@ namespace Sakura.GW.Manager
         protected virtual void endProc()
         {
             // 子供を全部停止しに行く//
-            foreach (KeyValuePair<string, childMngInfo> ant in childInfo)
+            foreach (KeyValuePair<string, childMngInfo> entry in childInfo)
             {
-                if (ant.Value != null)
+                if (entry.Value != null)
                 {
-                    MsgQueue childQueue = ant.Value.msgQueue;
-                    Thread childThread = ant.Value.threadHandle;
+                    MsgQueue childQueue = entry.Value.msgQueue;
+                    Thread childThread = entry.Value.threadHandle;
                     if (childQueue != null)
                     {
                         childQueue.sendMessage(classID, childQueue.ownerID, Message.makeCommand(Message.CommandId.Terminate), ErrorID.NoError);
@@ -463,17 +463,17 @@ namespace Sakura.GW.Manager
                 {
                     case Message.CommandId.Process:
                         {
-                            LogginMngComm data = null;
+                            LoggingMngComm data = null;
                             object pObject;
                             try
                             {
-                                // A payload that is not a LogginMngComm throws on the cast. data
+                                // A payload that is not a LoggingMngComm throws on the cast. data
                                 // then stays null, and finally still writes a line containing only
                                 // the timestamp.
                                 pObject = msg.getPayload();
                                 if (pObject != null)
                                 {
-                                    data = (LogginMngComm)pObject;
+                                    data = (LoggingMngComm)pObject;
                                 }
                             }
                             catch (Exception)
@@ -521,7 +521,7 @@ namespace Sakura.GW.Manager
         /// </summary>
         /// <param name="msg">messageの情報</param>
         /// <param name="logComm">出力するもと</param>
-        protected void output(Message msg, LogginMngComm logComm)
+        protected void output(Message msg, LoggingMngComm logComm)
         {
             string outStr = String.Format("[{0:yyyy/MM/dd HH:mm:ss.ff}] ", DateTime.Now);
             if (logComm != null)
@@ -721,7 +721,7 @@ namespace Sakura.GW.Manager
             Buffer += String.Format(", Src = {0}, Dst = {1}", SrcId.PadLeft(10), DstId.PadLeft(10));
             // Formats the id as hexadecimal padded to 8 characters. A command Process shows as
             // 10000200.
-            Buffer += String.Format(", MsgId = {0} ", "0x" + MsgId.ToString("X").ToString().PadLeft(8)) + " ";
+            Buffer += String.Format(", MsgId = {0} ", "0x" + MsgId.ToString("X").PadLeft(8)) + " ";
             if (Payload != null)
             {
                 Buffer += ", Payload = " + Payload.ToString();
@@ -756,7 +756,7 @@ namespace Sakura.GW.Manager
         {
             // A response carries the success flag in the low result byte. makeResponse(Process,
             // true) gives 0x20000201, and false gives 0x20000200.
-            return (MessageId)((uint)makeProc(id) + (uint)MessageId.Response + (bSuccess ? 1 : 0));
+            return (MessageId)((uint)makeProc(id) + (uint)MessageId.Response + (uint)(bSuccess ? MessageId.Success : MessageId.Failure));
         }
         public static CommandId getCommandId(MessageId id)
         {
@@ -1205,11 +1205,11 @@ namespace Sakura.GW.Manager
         {
             if (targetQueue != null)
             {
-                LogginMngComm commData = new LogginMngComm();
+                LoggingMngComm commData = new LoggingMngComm();
                 // Pads the sender ID to 18 characters so that log lines from different managers
                 // line up in columns.
                 commData.addString(String.Format("{0} > {1}", ID.PadRight(18), outStr));
-                // The payload is the LogginMngComm object itself, sent as a Process command.
+                // The payload is the LoggingMngComm object itself, sent as a Process command.
                 // LoggingMng casts it back in doProcess.
                 targetQueue.sendMessage(ID, targetQueue.ownerID, Message.makeCommand(Message.CommandId.Process), ErrorID.NoError, commData);
             }

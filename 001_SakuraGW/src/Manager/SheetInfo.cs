@@ -192,17 +192,17 @@ namespace Sakura.GW.Manager
             graphInfo.SetScale(scaling, unitStr);
         }
 
-        public void SetGraphTitle(String graphTitle, double FontSize, long RgbIndex, Sakura.GW.Lib.Point? Position)
+        public void SetGraphTitle(String graphTitle, double FontSize, long colorRGB, Sakura.GW.Lib.Point? Position)
         {
-            graphInfo.SetTitle(graphTitle, FontSize, RgbIndex, Position);
+            graphInfo.SetTitle(graphTitle, FontSize, colorRGB, Position);
         }
 
-        public void GetGraphTitle(out String graphTitle, out double FontSize, out long RgbIndex, out Sakura.GW.Lib.Point? Position)
+        public void GetGraphTitle(out String graphTitle, out double FontSize, out long colorRGB, out Sakura.GW.Lib.Point? Position)
         {
             GraphInfo.TitleAttribute title = graphInfo.GetTitle();
             graphTitle = title.Title;
             FontSize = title.TitleFontSize;
-            RgbIndex = title.TitleColor;
+            colorRGB = title.TitleColor;
             Position = title.Position;
         }
 
@@ -212,12 +212,12 @@ namespace Sakura.GW.Manager
         /// </summary>
         public void SetGraphType(GraphType type)
         {
-            graphInfo.Type = convGrapnInfo2GraphType(type);
+            graphInfo.Type = convGraphType2GraphInfo(type);
         }
 
         public GraphType GetGraphType()
         {
-            return convGraphType2GrapnInfo(graphInfo.Type);
+            return convGraphInfo2GraphType(graphInfo.Type);
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace Sakura.GW.Manager
         /// their own case. Unknown and every ExtendedChart value fall back to LineChart, so setting
         /// one of them cannot be read back as set.
         /// </summary>
-        private GraphInfo.GraphType convGrapnInfo2GraphType(GraphType type)
+        private GraphInfo.GraphType convGraphType2GraphInfo(GraphType type)
         {
             GraphInfo.GraphType rc = GraphInfo.GraphType.LineChart;
             switch ( type )
@@ -245,7 +245,7 @@ namespace Sakura.GW.Manager
         /// as Unknown rather than LineChart, so the two conversions do not round-trip for those
         /// values.
         /// </summary>
-        private GraphType convGraphType2GrapnInfo(GraphInfo.GraphType type)
+        private GraphType convGraphInfo2GraphType(GraphInfo.GraphType type)
         {
             GraphType rc = GraphType.LineChart;
             switch (type)
@@ -314,7 +314,7 @@ namespace Sakura.GW.Manager
         /// Ignored unless the current chart type is LineChart or BarChart. Within those, Circle and
         /// None are ignored too, because only X, Y and Z have a setter.
         /// </summary>
-        public void SetAxis(bool bEnable, AxisSpec type, double min, double max, double tics, int mtics, double tickness, long axisColor)
+        public void SetAxis(bool bEnable, AxisSpec type, double min, double max, double tics, int mtics, double thickness, long axisColor)
         {
             switch (graphInfo.Type)
             {
@@ -322,9 +322,9 @@ namespace Sakura.GW.Manager
                 case GraphInfo.GraphType.BarChart:
                     switch (type)
                     {
-                        case AxisSpec.AxisX: graphInfo.GraphSetParam.SetAxisAttributeX(bEnable, min, max, tics, mtics, tickness, axisColor); break;
-                        case AxisSpec.AxisY: graphInfo.GraphSetParam.SetAxisAttributeY(bEnable, min, max, tics, mtics, tickness, axisColor); break;
-                        case AxisSpec.AxisZ: graphInfo.GraphSetParam.SetAxisAttributeZ(bEnable, min, max, tics, mtics, tickness, axisColor); break;
+                        case AxisSpec.AxisX: graphInfo.GraphSetParam.SetAxisAttributeX(bEnable, min, max, tics, mtics, thickness, axisColor); break;
+                        case AxisSpec.AxisY: graphInfo.GraphSetParam.SetAxisAttributeY(bEnable, min, max, tics, mtics, thickness, axisColor); break;
+                        case AxisSpec.AxisZ: graphInfo.GraphSetParam.SetAxisAttributeZ(bEnable, min, max, tics, mtics, thickness, axisColor); break;
                     }
                     break;
             }

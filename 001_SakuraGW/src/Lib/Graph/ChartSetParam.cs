@@ -102,19 +102,19 @@ namespace Sakura.GW.Lib.Graph
         /// <param name="max">最大値</param>
         /// <param name="tics">目盛り間隔</param>
         /// <param name="mtics">目盛り間補助線数(0で非表示)</param>
-        /// <param name="tickness">軸の太さ</param>
+        /// <param name="thickness">軸の太さ</param>
         /// <param name="color">軸カラー</param>
         public void SetAxisAttributeX(bool bEnable,
             double min,
             double max,
             double tics,
             Int32 mtics,
-            double tickness,
+            double thickness,
             Int64 color)
         {
             // The axis is passed by ref because AxisAttribute is a value type. Without ref, the
             // private helper would change a copy and the field would stay as it was.
-            this.SetAxisAttribute(ref axisX, bEnable, min, max, tics, mtics, tickness, color);
+            this.SetAxisAttribute(ref axisX, bEnable, min, max, tics, mtics, thickness, color);
         }
 
         /// <summary>
@@ -154,17 +154,17 @@ namespace Sakura.GW.Lib.Graph
         /// <param name="max">最大値</param>
         /// <param name="tics">目盛り間隔</param>
         /// <param name="mtics">目盛り間補助線数(0で非表示)</param>
-        /// <param name="tickness">軸の太さ</param>
+        /// <param name="thickness">軸の太さ</param>
         /// <param name="color">軸カラー</param>
         public void SetAxisAttributeY(bool bEnable,
             double min,
             double max,
             double tics,
             Int32 mtics,
-            double tickness,
+            double thickness,
             Int64 color)
         {
-            this.SetAxisAttribute(ref axisY, bEnable, min, max, tics, mtics, tickness, color);
+            this.SetAxisAttribute(ref axisY, bEnable, min, max, tics, mtics, thickness, color);
         }
 
         /// <summary>
@@ -204,17 +204,17 @@ namespace Sakura.GW.Lib.Graph
         /// <param name="max">最大値</param>
         /// <param name="tics">目盛り間隔</param>
         /// <param name="mtics">目盛り間補助線数(0で非表示)</param>
-        /// <param name="tickness">軸の太さ</param>
+        /// <param name="thickness">軸の太さ</param>
         /// <param name="color">軸カラー</param>
         public void SetAxisAttributeZ(bool bEnable,
             double min,
             double max,
             double tics,
             Int32 mtics,
-            double tickness,
+            double thickness,
             Int64 color)
         {
-            this.SetAxisAttribute(ref axisZ, bEnable, min, max, tics, mtics, tickness, color);
+            this.SetAxisAttribute(ref axisZ, bEnable, min, max, tics, mtics, thickness, color);
         }
 
         /// <summary>
@@ -255,7 +255,7 @@ namespace Sakura.GW.Lib.Graph
         /// <param name="max">最大値</param>
         /// <param name="tics">目盛り間隔</param>
         /// <param name="mtics">目盛り間補助線数(0で非表示)</param>
-        /// <param name="tickness">軸の太さ</param>
+        /// <param name="thickness">軸の太さ</param>
         /// <param name="color">軸カラー</param>
         private void SetAxisAttribute(ref AxisAttribute axis,
             bool bEnable,
@@ -263,7 +263,7 @@ namespace Sakura.GW.Lib.Graph
             double max,
             double tics,
             Int32 mtics,
-            double tickness,
+            double thickness,
             Int64 color)
         {
             // This resets the title, its size and its colour, and turns off both tick levels. Call
@@ -276,7 +276,7 @@ namespace Sakura.GW.Lib.Graph
             axis.color = color;
             axis.min = min;
             axis.max = max;
-            axis.thickness = tickness;
+            axis.thickness = thickness;
             axis.additional1.use = false;
             axis.additional2.use = false;
             // Tick marks are set up only when the axis is shown and tics is positive. Minor ticks
