@@ -28,7 +28,7 @@ namespace Tests
             {
                 string dir = Charts.Folder();
                 List<Point> points = DrawTests.Points(1.5, 20.25, -3, 0.125);
-                CsvData.CSV_ENVIRONMENT env = new CsvData.CSV_ENVIRONMENT { dataOrder = order, demiliter = new[] { delimiter }, elementNum = 2 };
+                CsvData.CSV_ENVIRONMENT env = new CsvData.CSV_ENVIRONMENT { dataOrder = order, delimiter = new[] { delimiter }, elementNum = 2 };
                 CsvData store = new CsvData();
                 store.setEnvironment(env);
                 store.SetLocation("a.csv", dir);

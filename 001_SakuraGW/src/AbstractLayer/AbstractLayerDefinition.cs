@@ -103,9 +103,6 @@ namespace Sakura.GW.AbstractLayer
 
     public enum GraphWeaver_TargetSeries
     {
-        /// <summary>
-        /// Indivisual is spelled as it is used elsewhere.
-        /// </summary>
         Indivisual = 0,
         ALL ,
     }

@@ -8,7 +8,7 @@ namespace Sakura.GW.AbstractLayer
     public class RGB
     {
         /// <summary>
-        /// Tracks whether a colour has been set. IsTranslate reports transparency only when this is
+        /// Tracks whether a colour has been set. IsTransparent reports transparency only when this is
         /// true.
         /// </summary>
         private bool bInitialized;
@@ -18,7 +18,7 @@ namespace Sakura.GW.AbstractLayer
         public byte Blue;
 
         /// <summary>
-        /// The default is opaque white but counts as not set, so IsTranslate returns false for it.
+        /// The default is opaque white but counts as not set, so IsTransparent returns false for it.
         /// </summary>
         public RGB()
         {
@@ -127,7 +127,7 @@ namespace Sakura.GW.AbstractLayer
         /// True for any set colour whose alpha is below 255, so a partly transparent colour counts
         /// as well.
         /// </summary>
-        public bool IsTranslate()
+        public bool IsTransparent()
         {
             if (bInitialized && Alpha != 0xFF)
                 return true;
@@ -145,35 +145,28 @@ namespace Sakura.GW.AbstractLayer
         }
         public long ToLong() 
         {
-            long buff = 0;
             long A = (long)Alpha;
             long R = (long)Red;
             long G = (long)Green;
             long B = (long)Blue;
             // For example, opaque red gives (255<<24)+(255<<16) = 0xFFFF0000 = 4294901760.
-            buff = (A << 24) + (R << 16) + (G << 8) + B;
-
-            return buff;
+            return (A << 24) + (R << 16) + (G << 8) + B;
         }
         public static long ToLong(ColorIndex index)
         {
-            RGB buff = new RGB(index);
-            return buff.ToLong();
+            return new RGB(index).ToLong();
         }
         public static string ToString(ColorIndex index)
         {
-            RGB buff = new RGB(index);
-            return buff.ToString();
+            return new RGB(index).ToString();
         }
         public static string ToString(long rgbColor)
         {
-            RGB buff = new RGB(rgbColor);
-            return buff.ToString();
+            return new RGB(rgbColor).ToString();
         }
-        public static bool IsTranslate(long data)
+        public static bool IsTransparent(long data)
         {
-            RGB buff = new RGB(data);
-            return buff.IsTranslate();
+            return new RGB(data).IsTransparent();
         }
     }
 
@@ -186,9 +179,9 @@ namespace Sakura.GW.AbstractLayer
         public double fontSizePoint
         {
             // 1 mm is 72/25.4 points, so 10 mm gives about 28.35 pt.
-            get {  return fontSize * 2.834645669291339; } // mm から point に換算
+            get {  return fontSize * (72.0 / 25.4); } // mm から point に換算
             // 1 pt is 25.4/72 mm, so 12 pt gives about 4.233 mm.
-            set { fontSize = 0.35277777777777775 * value; }   // pointから mm に換算
+            set { fontSize = (25.4 / 72.0) * value; }   // pointから mm に換算
         }
 
         public RGB fontColor = new RGB(ColorIndex.None);

@@ -18,7 +18,7 @@ namespace Sakura.GW.AbstractLayer
         {
             public string strFileFullPath = "";
             public string strDocumentName = "";
-            public string templateFilePullPath = "";
+            public string templateFileFullPath = "";
 
             protected internal void CopyTo(DocumentInfo info)
             {
@@ -670,7 +670,7 @@ namespace Sakura.GW.AbstractLayer
         {
             DocuInfo.strDocumentName = documentName;
             DocuInfo.strFileFullPath = fileFullPath;
-            DocuInfo.templateFilePullPath = templateFileFullPath;
+            DocuInfo.templateFileFullPath = templateFileFullPath;
         }
 
         protected internal GraphWeaver_FileSet GetDocuInfo()

@@ -171,8 +171,7 @@ namespace Sakura.GW.Lib
             List<Point> dest = new List<Point>(src.Count);
             foreach (Point val in src)
             {
-                Point t = new Point(val);
-                dest.Add(t);
+                dest.Add(new Point(val));
             }
 
             return dest;

@@ -154,10 +154,10 @@ namespace Sakura.GW.AbstractLayer.Document
         /// </summary>
         public bool RemovePage(string pageName)
         {
-            Sakura.GW.Manager.SheetInfo info1 = GetPage(pageName);
-            if (info1 != null)
+            Sakura.GW.Manager.SheetInfo info = GetPage(pageName);
+            if (info != null)
             {
-                return (sheetInfoList.Remove(info1));
+                return (sheetInfoList.Remove(info));
             }
 
             return false;
@@ -165,10 +165,10 @@ namespace Sakura.GW.AbstractLayer.Document
 
         public bool RemovePage(object handlePage)
         {
-            Sakura.GW.Manager.SheetInfo info1 = GetPage(handlePage);
-            if (info1 != null)
+            Sakura.GW.Manager.SheetInfo info = GetPage(handlePage);
+            if (info != null)
             {
-                return (sheetInfoList.Remove(info1));
+                return (sheetInfoList.Remove(info));
             }
 
             return false;

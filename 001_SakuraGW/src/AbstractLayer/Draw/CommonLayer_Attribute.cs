@@ -215,7 +215,7 @@ namespace Sakura.GW.AbstractLayer.Draw
         {
             // Rejects an empty text, a zero size, a missing position, and any colour whose packed
             // alpha is below 255.
-            return (str != "" && fontSize != 0 && Position != null && !RGB.IsTranslate(Color) && base.Valid());
+            return (str != "" && fontSize != 0 && Position != null && !RGB.IsTransparent(Color) && base.Valid());
         }
     }
 

@@ -15,7 +15,7 @@ namespace Sakura.GW.Lib.Data
         //-----------------------------------------
         //【説明】空の派生クラス
         //-----------------------------------------
-        public virtual DataError getData(FileAccess file, int num, char[] demiliter, int limit,
+        public virtual DataError getData(FileAccess file, int num, char[] delimiter, int limit,
             List<Point> point)
         {
             return DataError.NoError;
@@ -23,7 +23,7 @@ namespace Sakura.GW.Lib.Data
         //-----------------------------------------
         //【説明】空の派生クラス
         //-----------------------------------------
-        public virtual DataError setData(FileAccess file, int num, char[] demiliter, int limit,
+        public virtual DataError setData(FileAccess file, int num, char[] delimiter, int limit,
             List<Point> point)
         {
             return DataError.NoError;
@@ -33,22 +33,22 @@ namespace Sakura.GW.Lib.Data
         //【説明】文字列の終端にデリミタがあれば削除する。
         //【戻り値】削除後の文字列
         //-----------------------------------------
-        public string eraseLastDelimiter(string data, char[] demiliter)
+        public string eraseLastDelimiter(string data, char[] delimiter)
         {
             // Only a single trailing delimiter is removed. For example, "1,2,," becomes "1,2,".
-            String REPLACED = data;
+            String trimmed = data;
             int length = data.Length;
             if (length > 0)
             {
                 string strEnd = data.Substring(length - 1);
-                if (strEnd.IndexOfAny(demiliter) >= 0)
+                if (strEnd.IndexOfAny(delimiter) >= 0)
                 {
                         
-                    REPLACED = REPLACED.Remove(length - 1);
+                    trimmed = trimmed.Remove(length - 1);
 
                 }
             }
-            return (REPLACED);
+            return (trimmed);
         }
         //-----------------------------------------
         //【説明】double配列をPoint構造体に変換する。
@@ -87,7 +87,7 @@ namespace Sakura.GW.Lib.Data
         //【説明】Point構造体をdouble配列に変換する。
         //【戻り値】true:成功,false:失敗
         //-----------------------------------------
-        public bool pointToarray(int num, Point p, double[] d)
+        public bool pointToArray(int num, Point p, double[] d)
         {
             bool bRes = false;
             int len = d.Length;
@@ -129,15 +129,15 @@ namespace Sakura.GW.Lib.Data
         //【説明】CSVファイルから系列フォーマットでデータを読み込む。
         //【戻り値】読込み結果
         //-----------------------------------------
-        public override DataError getData(FileAccess file, int num, char[] demiliter, int limit,
+        public override DataError getData(FileAccess file, int num, char[] delimiter, int limit,
             List<Point> point)
         {
             string strLine;
             while ((strLine = file.readLine()) != null)
             {
-                strLine = eraseLastDelimiter(strLine, demiliter);
+                strLine = eraseLastDelimiter(strLine, delimiter);
 
-                string[] strData = strLine.Split(demiliter);
+                string[] strData = strLine.Split(delimiter);
                 int strNum = strData.Length;	//データ数
                 // A line whose field count is not a multiple of num is skipped without an error.
                 // With num = 2, "1,2,3,4" gives two points and "1,2,3" gives none.
@@ -180,7 +180,7 @@ namespace Sakura.GW.Lib.Data
         //【説明】系列フォーマットでCSVファイルにデータを書き込む。
         //【戻り値】書込み結果
         //-----------------------------------------
-        public override DataError setData(FileAccess file, int num, char[] demiliter, int limit,
+        public override DataError setData(FileAccess file, int num, char[] delimiter, int limit,
             List<Point> point)
         {
             DataError dRes = DataError.NoError;
@@ -191,17 +191,17 @@ namespace Sakura.GW.Lib.Data
             for (int i = 0; i < cnt; i++)
             {
                 Point p = point[i];
-                pointToarray(num,p, dArray);
+                pointToArray(num,p, dArray);
                 for (int j = 0; j < num; j++)
                 {
                     // The first delimiter is written after each value, and the trailing one is
                     // trimmed below. Values are written with the invariant culture, as they are
                     // read. With num = 2, two points and a comma, the single line is "x1,y1,x2,y2".
-                    sbLine.AppendFormat("{0}{1}", dArray[j].ToString(CultureInfo.InvariantCulture), demiliter[0]);
+                    sbLine.AppendFormat("{0}{1}", dArray[j].ToString(CultureInfo.InvariantCulture), delimiter[0]);
                 }
             }
             string strData = sbLine.ToString();
-            strData = eraseLastDelimiter(strData, demiliter);
+            strData = eraseLastDelimiter(strData, delimiter);
             if (file.writeLine(strData) == false)
             {
                 dRes = DataError.WriteError;
@@ -221,7 +221,7 @@ namespace Sakura.GW.Lib.Data
         //【説明】CSVファイルから並列フォーマットでデータを読み込む。
         //【戻り値】読込み結果
         //-----------------------------------------
-        public override DataError getData(FileAccess file, int num, char[] demiliter, int limit,
+        public override DataError getData(FileAccess file, int num, char[] delimiter, int limit,
             List<Point> point)
         {
             // This reads exactly num lines, one per coordinate. Any lines after them are ignored.
@@ -236,9 +236,9 @@ namespace Sakura.GW.Lib.Data
                 {
                     return DataError.ReadError;
                 }
-                strLine[i] = eraseLastDelimiter(strLine[i], demiliter);
+                strLine[i] = eraseLastDelimiter(strLine[i], delimiter);
 
-                strData[i] = strLine[i].Split(demiliter);
+                strData[i] = strLine[i].Split(delimiter);
                 strNum[i] = strData[i].Length;	//データ数
             }
             // Every coordinate line must have the same field count as the first. For example,
@@ -279,7 +279,7 @@ namespace Sakura.GW.Lib.Data
         //【説明】並列フォーマットでCSVファイルにデータを書き込む。
         //【戻り値】書込み結果
         //-----------------------------------------
-        public override DataError setData(FileAccess file, int num, char[] demiliter, int limit,
+        public override DataError setData(FileAccess file, int num, char[] delimiter, int limit,
             List<Point> point)
         {
             double[] dArray = new double[num];
@@ -293,18 +293,18 @@ namespace Sakura.GW.Lib.Data
             for (int j = 0; j < cnt; j++)
             {
                 Point p = point[j];
-                pointToarray(num, p, dArray);
+                pointToArray(num, p, dArray);
                 for (int i = 0; i < num; i++)
                 {
                     // Each coordinate goes to its own line. Two points with num = 2 and a comma are
                     // written as "x1,x2" and "y1,y2".
-                    strBd[i].AppendFormat("{0}{1}", dArray[i].ToString(CultureInfo.InvariantCulture), demiliter[0]);
+                    strBd[i].AppendFormat("{0}{1}", dArray[i].ToString(CultureInfo.InvariantCulture), delimiter[0]);
                 }
             }
             for (int i = 0; i < num; i++)
             {
                 string strData = strBd[i].ToString();
-                strData = eraseLastDelimiter(strData, demiliter);
+                strData = eraseLastDelimiter(strData, delimiter);
                 if (file.writeLine(strData) == false)
                 {
                     return DataError.WriteError;
@@ -466,7 +466,7 @@ namespace Sakura.GW.Lib.Data
         public struct CSV_ENVIRONMENT
         {
             public CSV_ENV_DATAORDER dataOrder;
-            public char[] demiliter;
+            public char[] delimiter;
             public int elementNum;
         }
 
@@ -480,7 +480,7 @@ namespace Sakura.GW.Lib.Data
         {
             // The defaults are series order, a comma delimiter and two values per point.
             csvEnv.dataOrder = CSV_ENV_DATAORDER.series;
-            csvEnv.demiliter = new char[] { ',' };
+            csvEnv.delimiter = new char[] { ',' };
             csvEnv.elementNum = 2;
         }
 
@@ -491,9 +491,9 @@ namespace Sakura.GW.Lib.Data
             csvEnv = env;
         }
 
-        public void setDemiliter(char[] demiliter)
+        public void setDelimiter(char[] delimiter)
         {
-            csvEnv.demiliter = demiliter;
+            csvEnv.delimiter = delimiter;
         }
 
         //-----------------------------------------
@@ -557,7 +557,7 @@ namespace Sakura.GW.Lib.Data
                 CsvPtn ptn = getCsvPtn();
                 if (ptn != null)
                 {
-                    dRes = ptn.getData(file, csvEnv.elementNum, csvEnv.demiliter, dataLimit, pointList);
+                    dRes = ptn.getData(file, csvEnv.elementNum, csvEnv.delimiter, dataLimit, pointList);
                 }
                 file.close();
             }
@@ -601,7 +601,7 @@ namespace Sakura.GW.Lib.Data
                 if (ptn != null)
                 {
                     // dataLimit is passed to the writer but is not applied to writing.
-                    dRes = ptn.setData(file, csvEnv.elementNum, csvEnv.demiliter, dataLimit, pointList);
+                    dRes = ptn.setData(file, csvEnv.elementNum, csvEnv.delimiter, dataLimit, pointList);
                 }
                 file.close();
             }

@@ -292,7 +292,7 @@ namespace Sakura.GW.Lib.File
                     try
                     {
                         readDat.AddRange(reader.ReadBytes(len));
-                        buffer = byteArrayTo(readDat.ToArray());
+                        buffer = byteArrayToString(readDat.ToArray());
                         bRes = true;
                     }
                     catch (Exception)
@@ -309,7 +309,7 @@ namespace Sakura.GW.Lib.File
         //【備考】未実装関数
         //【戻り値】バイトデータ文字列
         //-----------------------------------------
-        private string byteArrayTo(byte[] data)
+        private string byteArrayToString(byte[] data)
         {
             string val = "";
 

@@ -374,10 +374,6 @@ namespace Sakura.GW.Lib.Graph
 			get { return arrangement; }
 		}
 
-		/// <summary>
-		/// The constructor comes after the properties here, but it still runs before any setter, so
-		/// point is never null.
-		/// </summary>
 		public TextItem()
 		{
 			point = new Point();

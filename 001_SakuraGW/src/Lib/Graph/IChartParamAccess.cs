@@ -20,12 +20,12 @@ namespace Sakura.GW.Lib.Graph
         /// Axes are looked up by axis type, while the other elements are looked up by index within
         /// the series.
         /// </summary>
-        AxisItem getAxis(int series, AXIS type);
+        AxisItem getAxis(int series, AXIS axis);
         AdditionalItem getAdditional(int series, int index);
         /// <summary>
         /// This overload returns every matching extra line, so the list can hold several items.
         /// </summary>
-        List<AdditionalItem> getAdditional(int series, AXIS type, ADDITION index);
+        List<AdditionalItem> getAdditional(int series, AXIS axis, ADDITION addition);
         VertexItem getVertex(int series, int index);
         LineItem getLine(int series, int index);
         TextItem getText(int series, int index);

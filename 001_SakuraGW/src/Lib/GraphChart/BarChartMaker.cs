@@ -84,9 +84,7 @@ namespace Sakura.GW.Lib.GraphChart
         {
             // This is used after a line chart has been combined with this one. It repositions the
             // bars already made by makeChart and never creates new ones.
-            RetCode ret = remakeBar();      // 棒グラフ
-
-            return ret;
+            return remakeBar();      // 棒グラフ
         }
 
         /// <summary>
@@ -449,7 +447,7 @@ namespace Sakura.GW.Lib.GraphChart
                 {
                     return false;
                 }
-                double size1 = convertDoubleRev(chartParam.axisX.additional2.length, RATIOKIND.Height);
+                double minorSize = convertDoubleRev(chartParam.axisX.additional2.length, RATIOKIND.Height);
 
                 // 右方向補助目盛
                 for (int i = 0; i <= divRight; i++)
@@ -457,7 +455,7 @@ namespace Sakura.GW.Lib.GraphChart
                     Point p = new Point(basePoint.x + add * i, basePoint.y, basePoint.z);
                     // division - 1 minor ticks are drawn between each pair of major ticks.
                     // Division 4 gives 3 minor ticks at quarter steps.
-                    makeDivAdditional(p, segment, size1, chartParam.axisX.division - 1, 
+                    makeDivAdditional(p, segment, minorSize, chartParam.axisX.division - 1, 
                         AXIS.X, ADDITION.Second, chartParam.axisX.additional2.color, 
                         chartParam.axisX.additional2.thickness, chartParam.axisX.additional2.kind, 
                         chartParam.axisX.additional2.fontsize, chartParam.axisX.additional2.fontcolor);
@@ -467,7 +465,7 @@ namespace Sakura.GW.Lib.GraphChart
                 for (int j = 0; j <= divLeft; j++)
                 {
                     Point p = new Point(basePoint.x - add * j, basePoint.y, basePoint.z);
-                    makeDivAdditional(p, -segment, size1, chartParam.axisX.division - 1, 
+                    makeDivAdditional(p, -segment, minorSize, chartParam.axisX.division - 1, 
                         AXIS.X, ADDITION.Second, chartParam.axisX.additional2.color, 
                         chartParam.axisX.additional2.thickness, chartParam.axisX.additional2.kind, 
                         chartParam.axisX.additional2.fontsize, chartParam.axisX.additional2.fontcolor);
@@ -523,13 +521,13 @@ namespace Sakura.GW.Lib.GraphChart
                 {
                     return false;
                 }
-                double size1 = convertDoubleRev(chartParam.axisY.additional2.length, RATIOKIND.Width);
+                double minorSize = convertDoubleRev(chartParam.axisY.additional2.length, RATIOKIND.Width);
 
                 // 上方向補助目盛
                 for (int i = 0; i <= divUp; i++)
                 {
                     Point p = new Point(basePoint.x, basePoint.y + add * i, basePoint.z);
-                    makeDivAdditional(p, segment, size1, chartParam.axisY.division - 1, 
+                    makeDivAdditional(p, segment, minorSize, chartParam.axisY.division - 1, 
                         AXIS.Y, ADDITION.Second, chartParam.axisY.additional2.color, 
                         chartParam.axisY.additional2.thickness, chartParam.axisY.additional2.kind, 
                         chartParam.axisY.additional2.fontsize, chartParam.axisY.additional2.fontcolor);
@@ -538,7 +536,7 @@ namespace Sakura.GW.Lib.GraphChart
                 for (int j = 0; j <= divDown; j++)
                 {
                     Point p = new Point(basePoint.x, basePoint.y - add * j, basePoint.z);
-                    makeDivAdditional(p, -segment, size1, chartParam.axisY.division - 1, 
+                    makeDivAdditional(p, -segment, minorSize, chartParam.axisY.division - 1, 
                         AXIS.Y, ADDITION.Second, chartParam.axisY.additional2.color, 
                         chartParam.axisY.additional2.thickness, chartParam.axisY.additional2.kind, 
                         chartParam.axisY.additional2.fontsize, chartParam.axisY.additional2.fontcolor);
@@ -593,7 +591,7 @@ namespace Sakura.GW.Lib.GraphChart
                 additional.SubColor1 = chartParam.axisX.additional1.fontcolor;
                 param.setAdditional(0, additional);
 
-                TEXTARRANGEMENT arragement = TEXTARRANGEMENT.UpperCenter;
+                TEXTARRANGEMENT arrangement = TEXTARRANGEMENT.UpperCenter;
 
                 if (chartParam.axisY.max > 0)
                 {   // 棒グラフは上向き
@@ -604,14 +602,14 @@ namespace Sakura.GW.Lib.GraphChart
                 else
                 {   // 棒グラフは下向き
                     pt.setXY(p1.x - itemWidthConv / 2.0, p1.y);
-                    arragement = TEXTARRANGEMENT.LowerCenter;
+                    arrangement = TEXTARRANGEMENT.LowerCenter;
                 }
 
                 TextItem text = new TextItem();
                 text.Point = pt;
                 text.Title = i.ToString();
                 text.TextType = TEXTTYPE.FreeString;
-                text.Arrangement = arragement;
+                text.Arrangement = arrangement;
                 text.Color = chartParam.axisX.additional1.fontcolor;
                 text.Size = chartParam.axisX.additional1.fontsize;
                 param.setText(0, text);
@@ -662,7 +660,7 @@ namespace Sakura.GW.Lib.GraphChart
                 additional.SubColor1 = chartParam.axisY.additional1.fontcolor;
                 param.setAdditional(0, additional);
 
-                TEXTARRANGEMENT arragement = TEXTARRANGEMENT.MiddleRight;
+                TEXTARRANGEMENT arrangement = TEXTARRANGEMENT.MiddleRight;
 
                 if (chartParam.axisX.max > 0)
                 {   // 棒グラフが右を指し示す
@@ -673,14 +671,14 @@ namespace Sakura.GW.Lib.GraphChart
                 else
                 {   // 棒グラフが左を指し示す
                     pt.setXY(p1.x, p2.y - itemWidthConv / 2.0);
-                    arragement = TEXTARRANGEMENT.MiddleLeft;
+                    arrangement = TEXTARRANGEMENT.MiddleLeft;
                 }
 
                 TextItem text = new TextItem();
                 text.Point = pt;
                 text.Title = i.ToString();
                 text.TextType = TEXTTYPE.FreeString;
-                text.Arrangement = arragement;
+                text.Arrangement = arrangement;
                 text.Color = chartParam.axisY.additional1.fontcolor;
                 text.Size = chartParam.axisY.additional1.fontsize;
                 param.setText(0, text);
@@ -866,22 +864,22 @@ namespace Sakura.GW.Lib.GraphChart
                     posList.Add(new List<double>());
                 }
             }
-            int reihe = 0;
+            int seriesIndex = 0;
             foreach (List<Point> series in pointsList)
             {
                 if (series != null)
                 {
-                    BarAttribute? barAttr = chartParam.GetBarAttribute(reihe);
+                    BarAttribute? barAttr = chartParam.GetBarAttribute(seriesIndex);
                     if (!barAttr.HasValue)
                     {
                         return false;
                     }
-                    // A hidden series still advances reihe, which keeps attribute lookups and bar
+                    // A hidden series still advances seriesIndex, which keeps attribute lookups and bar
                     // storage aligned with the series index. It adds nothing to the stack, so
                     // later series pile as if it were absent.
                     if (!barAttr.Value.use)
                     {   // 描画不要(描画しないだけ)
-                        reihe++;
+                        seriesIndex++;
                         continue;
                     }
 
@@ -895,7 +893,7 @@ namespace Sakura.GW.Lib.GraphChart
                         {   // 積み上げ対応
                             // The first series is drawn from the baseline. Later series sit on the
                             // highest (or lowest) total recorded for the same item.
-                            if (reihe > 0)
+                            if (seriesIndex > 0)
                             {
                                 double xv = getPilingPosition(posList[item], p.x);
                                 p.setXY(xv, p.y);
@@ -915,10 +913,10 @@ namespace Sakura.GW.Lib.GraphChart
                         Point pr = shiftCoord(convertCoord(p1));
                         if (attribute.style == BarStyle.Parallel)
                         {
-                            // In Series style each series gets its own slot inside the item. In
+                            // In Parallel style each series gets its own slot inside the item. In
                             // other styles every series uses slot 0 of a one-series layout, so the
                             // bars overlap or stack in the same place.
-                            getSeriesPosition(item, reihe, itemWidth, attribute.width, nseries, out series_pos);
+                            getSeriesPosition(item, seriesIndex, itemWidth, attribute.width, nseries, out series_pos);
                         }
                         else
                         {
@@ -978,15 +976,15 @@ namespace Sakura.GW.Lib.GraphChart
                         bar.Depth = 0;
                         bar.Color = barAttr.Value.color;
                         bar.BarSpec = barAttr.Value.type;
-                        bar.Title = string.Format("{0}",  reihe.ToString());
-                        param.setBar(reihe, bar);
+                        bar.Title = string.Format("{0}",  seriesIndex.ToString());
+                        param.setBar(seriesIndex, bar);
 
                         item++;
 
                         DummyVertex(pF, pE);
                     }
                 }
-                reihe++;
+                seriesIndex++;
             }
 
             return true;
@@ -1029,26 +1027,26 @@ namespace Sakura.GW.Lib.GraphChart
                     posList.Add(new List<double>());
                 }
             }
-            int reihe = 0;
+            int seriesIndex = 0;
             foreach (List<Point> series in pointsList)
             {
                 if (series != null)
                 {
-                    BarAttribute? barAttr = chartParam.GetBarAttribute(reihe);
+                    BarAttribute? barAttr = chartParam.GetBarAttribute(seriesIndex);
                     if (!barAttr.HasValue)
                     {
-                        return new RetCode(false, string.Format("remakeBarVertical::BarAttr null {0}", reihe));
+                        return new RetCode(false, string.Format("remakeBarVertical::BarAttr null {0}", seriesIndex));
                     }
                     if (!barAttr.Value.use)
                     {   // 描画不要(描画しないだけ)
-                        reihe++;
+                        seriesIndex++;
                         continue;
                     }
                     // Recomputation only moves existing bars. The stored bar count for this series
                     // must equal its point count, or getBar below would fetch the wrong item.
-                    if (series.Count != param.count(reihe, OBJECTKIND.Bar))
+                    if (series.Count != param.count(seriesIndex, OBJECTKIND.Bar))
                     {
-                        return new RetCode(false, string.Format("remakeBarVertical::Not match points {0}", reihe));
+                        return new RetCode(false, string.Format("remakeBarVertical::Not match points {0}", seriesIndex));
                     }
 
                     double series_pos = 0;
@@ -1059,7 +1057,7 @@ namespace Sakura.GW.Lib.GraphChart
 
                         if (posList != null)
                         {   // 積み上げ対応
-                            if (reihe > 0)
+                            if (seriesIndex > 0)
                             {
                                 double xv = getPilingPosition(posList[item], p.x);
                                 p.setXY(xv, p.y);
@@ -1075,7 +1073,7 @@ namespace Sakura.GW.Lib.GraphChart
                         Point pr = shiftCoord(convertCoord(p1));
                         if (attribute.style == BarStyle.Parallel)
                         {
-                            getSeriesPosition(item, reihe, itemWidth, attribute.width, nseries, out series_pos);
+                            getSeriesPosition(item, seriesIndex, itemWidth, attribute.width, nseries, out series_pos);
                         }
                         else
                         {
@@ -1119,17 +1117,17 @@ namespace Sakura.GW.Lib.GraphChart
                         // The existing BarItem is updated in place. Width, depth, colour and spec
                         // set by makeBarVertical are kept, and only validity, ends and title
                         // change.
-                        BarItem bar = param.getBar(reihe, item);
+                        BarItem bar = param.getBar(seriesIndex, item);
                         bar.Valid = valid;
                         bar.Begin = pF;
                         bar.End = pE;
-                        bar.Title = string.Format("{0}",  reihe.ToString());
+                        bar.Title = string.Format("{0}",  seriesIndex.ToString());
                         item++;
 
                         DummyVertex(pF, pE);
                     }
                 }
-                reihe++;
+                seriesIndex++;
             }
 
             return new RetCode(true);
@@ -1171,19 +1169,19 @@ namespace Sakura.GW.Lib.GraphChart
                     posList.Add(new List<double>());
                 }
             }
-            int reihe = 0;
+            int seriesIndex = 0;
             foreach (List<Point> series in pointsList)
             {
                 if (series != null)
                 {
-                    BarAttribute? barAttr = chartParam.GetBarAttribute(reihe);
+                    BarAttribute? barAttr = chartParam.GetBarAttribute(seriesIndex);
                     if (!barAttr.HasValue)
                     {
                         return false;
                     }
                     if (!barAttr.Value.use)
                     {   // 描画不要(描画しないだけ)
-                        reihe++;
+                        seriesIndex++;
                         continue;
                     }
 
@@ -1195,7 +1193,7 @@ namespace Sakura.GW.Lib.GraphChart
 
                         if (posList != null)
                         {   // 積み上げ対応
-                            if (reihe > 0)
+                            if (seriesIndex > 0)
                             {
                                 double xv = getPilingPosition(posList[item], p.x);
                                 p.setXY(xv, p.y);
@@ -1212,7 +1210,7 @@ namespace Sakura.GW.Lib.GraphChart
 
                         if (attribute.style == BarStyle.Parallel)
                         {
-                            getSeriesPosition(item, reihe, itemWidth, attribute.width, nseries, out series_pos);
+                            getSeriesPosition(item, seriesIndex, itemWidth, attribute.width, nseries, out series_pos);
                         }
                         else
                         {
@@ -1267,15 +1265,15 @@ namespace Sakura.GW.Lib.GraphChart
                         bar.Depth = 0;
                         bar.Color = barAttr.Value.color;
                         bar.BarSpec = barAttr.Value.type;
-                        bar.Title = string.Format("{0}", reihe.ToString());
-                        param.setBar(reihe, bar);
+                        bar.Title = string.Format("{0}", seriesIndex.ToString());
+                        param.setBar(seriesIndex, bar);
 
                         item++;
 
                         DummyVertex(pF, pE);
                     }
                 }
-                reihe++;
+                seriesIndex++;
             }
 
             return true;
@@ -1317,26 +1315,26 @@ namespace Sakura.GW.Lib.GraphChart
                     posList.Add(new List<double>());
                 }
             }
-            int reihe = 0;
+            int seriesIndex = 0;
             foreach (List<Point> series in pointsList)
             {
                 if (series != null)
                 {
-                    BarAttribute? barAttr = chartParam.GetBarAttribute(reihe);
+                    BarAttribute? barAttr = chartParam.GetBarAttribute(seriesIndex);
                     if (!barAttr.HasValue)
                     {
-                        return new RetCode(false, string.Format("remakeBarHorizontal::BarAttr null {0}", reihe));
+                        return new RetCode(false, string.Format("remakeBarHorizontal::BarAttr null {0}", seriesIndex));
                     }
                     if (!barAttr.Value.use)
                     {   // 描画不要(描画しないだけ)
-                        reihe++;
+                        seriesIndex++;
                         continue;
                     }
                     // The stored bars for this series must match its points one for one, because
                     // each is fetched back by index.
-                    if (series.Count != param.count(reihe, OBJECTKIND.Bar))
+                    if (series.Count != param.count(seriesIndex, OBJECTKIND.Bar))
                     {
-                        return new RetCode(false, string.Format("remakeBarHorizontal::Not match points {0}", reihe));
+                        return new RetCode(false, string.Format("remakeBarHorizontal::Not match points {0}", seriesIndex));
                     }
 
                     double series_pos = 0.0;
@@ -1347,7 +1345,7 @@ namespace Sakura.GW.Lib.GraphChart
 
                         if (posList != null)
                         {   // 積み上げ対応
-                            if (reihe > 0)
+                            if (seriesIndex > 0)
                             {
                                 double xv = getPilingPosition(posList[item], p.x);
                                 p.setXY(xv, p.y);
@@ -1362,7 +1360,7 @@ namespace Sakura.GW.Lib.GraphChart
 
                         if (attribute.style == BarStyle.Parallel)
                         {
-                            getSeriesPosition(item, reihe, itemWidth, attribute.width, nseries, out series_pos);
+                            getSeriesPosition(item, seriesIndex, itemWidth, attribute.width, nseries, out series_pos);
                         }
                         else
                         {
@@ -1405,18 +1403,18 @@ namespace Sakura.GW.Lib.GraphChart
 
                         // This updates the bar made by makeBarHorizontal. Its width, colour and
                         // spec are left as first created.
-                        BarItem bar = param.getBar(reihe, item);
+                        BarItem bar = param.getBar(seriesIndex, item);
                         bar.Valid = valid;
                         bar.Begin = pF;
                         bar.End = pE;
-                        bar.Title = string.Format("{0}", reihe.ToString());
+                        bar.Title = string.Format("{0}", seriesIndex.ToString());
 
                         item++;
 
                         DummyVertex(pF, pE);
                     }
                 }
-                reihe++;
+                seriesIndex++;
             }
 
             return new RetCode(true);
@@ -1459,30 +1457,30 @@ namespace Sakura.GW.Lib.GraphChart
             // 全データを振り分ける
             //--------------------------
             List<List<double>> posList = new List<List<double>>();
-            List<List<int>> reiheList = new List<List<int>>();     // 値ごとの系列番号
+            List<List<int>> seriesIndexList = new List<List<int>>();     // 値ごとの系列番号
             for (int i = 0; i < nPoints; i++)
             {
                 posList.Add(new List<double>());
-                reiheList.Add(new List<int>());
+                seriesIndexList.Add(new List<int>());
             }
 
-            int reihe = 0;
+            int seriesIndex = 0;
             foreach (List<Point> series in pointsList)
             {
                 // Hidden series are left out of both the sum and the stack, so the visible series
                 // alone make up 100 percent.
-                if (attrList[reihe].use)
+                if (attrList[seriesIndex].use)
                 {
                     int dataCount = 0;
                     foreach (Point point in series)
                     {
                         // Values are regrouped by item index, so each inner list holds one item's
                         // values from all visible series.
-                        reiheList[dataCount].Add(reihe);
+                        seriesIndexList[dataCount].Add(seriesIndex);
                         posList[dataCount++].Add(point.x);
                     }
                 }
-                reihe++;
+                seriesIndex++;
             }
 
             //--------------------------
@@ -1508,7 +1506,7 @@ namespace Sakura.GW.Lib.GraphChart
                 //--------------------------
                 // 積み上げた百分率で描画する
                 //--------------------------
-                int reiheInc = 0;
+                int seriesIndexPos = 0;
                 double minus = 0.0;
                 double plus = 0.0;
                 foreach (double dat in posList[i])
@@ -1586,13 +1584,13 @@ namespace Sakura.GW.Lib.GraphChart
                     bar.Depth = 0;
                     // The value's own series gives the attribute and the slot, because hidden
                     // series have no value in posList.
-                    reihe = reiheList[i][reiheInc];
-                    bar.Color = attrList[reihe].color;
-                    bar.BarSpec = attrList[reihe].type;
-                    bar.Title = string.Format("{0}", (reihe + 1).ToString());
-                    param.setBar(reihe, bar);
+                    seriesIndex = seriesIndexList[i][seriesIndexPos];
+                    bar.Color = attrList[seriesIndex].color;
+                    bar.BarSpec = attrList[seriesIndex].type;
+                    bar.Title = string.Format("{0}", (seriesIndex + 1).ToString());
+                    param.setBar(seriesIndex, bar);
 
-                    reiheInc++;
+                    seriesIndexPos++;
 
                     DummyVertex(p, pE);
                 }
@@ -1636,26 +1634,26 @@ namespace Sakura.GW.Lib.GraphChart
             // 全データを振り分ける
             //--------------------------
             List<List<double>> posList = new List<List<double>>();
-            List<List<int>> reiheList = new List<List<int>>();     // 値ごとの系列番号
+            List<List<int>> seriesIndexList = new List<List<int>>();     // 値ごとの系列番号
             for (int i = 0; i < nPoints; i++)
             {
                 posList.Add(new List<double>());
-                reiheList.Add(new List<int>());
+                seriesIndexList.Add(new List<int>());
             }
 
-            int reihe = 0;
+            int seriesIndex = 0;
             foreach (List<Point> series in pointsList)
             {
-                if (attrList[reihe].use)
+                if (attrList[seriesIndex].use)
                 {
                     int dataCount = 0;
                     foreach (Point point in series)
                     {
-                        reiheList[dataCount].Add(reihe);
+                        seriesIndexList[dataCount].Add(seriesIndex);
                         posList[dataCount++].Add(point.x);
                     }
                 }
-                reihe++;
+                seriesIndex++;
             }
 
             //--------------------------
@@ -1681,7 +1679,7 @@ namespace Sakura.GW.Lib.GraphChart
                 //--------------------------
                 // 積み上げた百分率で描画する
                 //--------------------------
-                int reiheInc = 0;
+                int seriesIndexPos = 0;
                 double minus = 0.0;
                 double plus = 0.0;
                 foreach (double dat in posList[i])
@@ -1753,13 +1751,13 @@ namespace Sakura.GW.Lib.GraphChart
                     bar.Depth = 0;
                     // The value's own series gives the attribute and the slot, because hidden
                     // series have no value in posList.
-                    reihe = reiheList[i][reiheInc];
-                    bar.Color = attrList[reihe].color;
-                    bar.BarSpec = attrList[reihe].type;
-                    bar.Title = string.Format("{0}", (reihe + 1).ToString());
-                    param.setBar(reihe, bar);
+                    seriesIndex = seriesIndexList[i][seriesIndexPos];
+                    bar.Color = attrList[seriesIndex].color;
+                    bar.BarSpec = attrList[seriesIndex].type;
+                    bar.Title = string.Format("{0}", (seriesIndex + 1).ToString());
+                    param.setBar(seriesIndex, bar);
 
-                    reiheInc++;
+                    seriesIndexPos++;
 
                     DummyVertex(p, pE);
                 }
@@ -1776,19 +1774,19 @@ namespace Sakura.GW.Lib.GraphChart
         {
             // Null series are skipped. The result is the longest series length, and 0 when all are
             // null or empty.
-            int num = 0;
+            int maxCount = 0;
             foreach (List<Point> series in pointsList)
             {
                 if (series != null)
                 {
-                    int num1 = series.Count;
-                    if (num < num1)
+                    int count = series.Count;
+                    if (maxCount < count)
                     {
-                        num = num1;
+                        maxCount = count;
                     }
                 }
             }
-            return num;
+            return maxCount;
         }
 
         /// <summary>
@@ -1799,12 +1797,12 @@ namespace Sakura.GW.Lib.GraphChart
         /// <returns>項目数</returns>
         private int getPointsListMaxNum(double max, double min)
         {
-            int num = 0;
+            int maxCount = 0;
             foreach (List<Point> series in pointsList)
             {
                 if (series != null)
                 {
-                    int num1 = 0;
+                    int count = 0;
                     foreach (Point p in series)
                     {
                         // A point counts when it lies within [min, max], widened by
@@ -1812,16 +1810,16 @@ namespace Sakura.GW.Lib.GraphChart
                         if (!(p.x < min - PLOTAREA_ERRMARGIN ||
                               p.x > max + PLOTAREA_ERRMARGIN))
                         {
-                            num1++;
+                            count++;
                         }
                     }
-                    if (num < num1)
+                    if (maxCount < count)
                     {
-                        num = num1;
+                        maxCount = count;
                     }
                 }
             }
-            return num;
+            return maxCount;
         }
 
         /// <summary>
@@ -1846,7 +1844,7 @@ namespace Sakura.GW.Lib.GraphChart
                 // When the bars fill or overflow the slot, a fixed half-unit margin keeps the
                 // first bar from starting at the slot edge. The bars may then run into the next
                 // slot.
-                margin = 0.5;
+                margin = MARGIN_SERIES;
             }
             // Worked example with barWidth 0.8, two series and areaWidth 2.6 (0.8 * 2 + 1.0):
             // sumWidth is 1.6 and margin is 0.5. For series 1 at index 2, localPosF = 0.5 + 0.8 +
@@ -1866,28 +1864,28 @@ namespace Sakura.GW.Lib.GraphChart
         {
             // The search starts at 0, so only values on the same side as pos can move the base. An
             // empty list returns pos unchanged.
-            double val = 0;
-            foreach (double val1 in series)
+            double baseValue = 0;
+            foreach (double stackedTop in series)
             {
                 if (pos >= 0)
                 {   // 正方方向に積み上げ
-                    if (val1 > val)
+                    if (stackedTop > baseValue)
                     {   // 大きい場合には大きい方採用
-                        val = val1;
+                        baseValue = stackedTop;
                     }
                 }
                 else
                 {   // 負方方向に積み上げ
-                    if (val1 < val)
+                    if (stackedTop < baseValue)
                     {   // 小さい場合には小さい方採用
-                        val = val1;
+                        baseValue = stackedTop;
                     }
                 }
             }
             // With earlier stacked tops [3, -2], pos 4 gives 3 + 4 = 7 and pos -1 gives -2 + (-1)
             // = -3. Positive and negative values grow separate stacks, and each stack starts at 0
             // when nothing lies on that side.
-            return val + pos;
+            return baseValue + pos;
         }
 
         /// <summary>

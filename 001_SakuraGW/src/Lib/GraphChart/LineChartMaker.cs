@@ -19,8 +19,7 @@ namespace Sakura.GW.Lib.GraphChart
         /// <returns>グラフパラメータ</returns>
         public override Graph.IChartParamAccess makeChartParam()
         {
-            Graph.IChartParamAccess param = new LineChartParam();
-            return param;
+            return new LineChartParam();
         }
 
         /// <summary>
@@ -929,7 +928,7 @@ namespace Sakura.GW.Lib.GraphChart
             double fontSize,
             long fontColor)
         {
-            // NONE has no direction to step along, so nothing is drawn.
+            // AXIS.Nothing has no direction to step along, so nothing is drawn.
             if (axis == Graph.AXIS.Nothing)
             {
                 return false;
@@ -1116,12 +1115,12 @@ namespace Sakura.GW.Lib.GraphChart
         private bool makeLine()
         {
             LineChartParam chart = (LineChartParam)Chart;
-            Point rede = new Point();
-            bool visi = false;
+            Point prevPoint = new Point();
+            bool prevValid = false;
 
             int index = 0;
-            // Every series is walked, so a series with no stored vertices (its points are off)
-            // does not take the lines of later series.
+            // Every series is walked; a series with no stored vertices (its points are off) just
+            // gives no lines.
             int cnt = chart.count(index, Graph.OBJECTKIND.Vertex);
             while (index < pointsList.Count)
             {
@@ -1130,7 +1129,7 @@ namespace Sakura.GW.Lib.GraphChart
                 {
                     return false;
                 }
-                // Skipped series still advance index, and cnt is refreshed for the next series.
+                // Skipped series advance index, and cnt is refreshed for the next series.
                 if (!attr.Value.use || !attr.Value.lineUse)
                 {
                     index++;
@@ -1149,8 +1148,8 @@ namespace Sakura.GW.Lib.GraphChart
                     {
                         Graph.LineItem item = new Graph.LineItem();
                         // A segment is valid only if both of its endpoints are valid vertices.
-                        item.Valid = visi && vert.Valid;
-                        item.Begin = rede;
+                        item.Valid = prevValid && vert.Valid;
+                        item.Begin = prevPoint;
                         item.End = vert.Point;
                         item.Thickness = attr.Value.lineThickness;
                         item.Color = attr.Value.lineColor;
@@ -1161,10 +1160,10 @@ namespace Sakura.GW.Lib.GraphChart
 
                         chart.setLine(index, item);
                     }
-                    // rede and visi carry into the next series, but i starts at 0 there and the
+                    // prevPoint and prevValid carry into the next series, but i starts at 0 there and the
                     // first vertex draws no line, so they never join two series.
-                    rede = vert.Point;
-                    visi = vert.Valid;
+                    prevPoint = vert.Point;
+                    prevValid = vert.Valid;
                 }
                 index++;
                 cnt = chart.count(index, Graph.OBJECTKIND.Vertex);
@@ -1179,8 +1178,8 @@ namespace Sakura.GW.Lib.GraphChart
         private bool remakeLine()
         {
             LineChartParam chart = (LineChartParam)Chart;
-            Point rede = new Point();
-            bool visi = false;
+            Point prevPoint = new Point();
+            bool prevValid = false;
 
             int index = 0;
             int cnt = chart.count(index, Graph.OBJECTKIND.Vertex);
@@ -1209,16 +1208,16 @@ namespace Sakura.GW.Lib.GraphChart
                         // Lines are reused by position i - 1, which assumes makeLine created them
                         // in the same order and count.
                         Graph.LineItem item = chart.getLine(index, i - 1);
-                        item.Valid = visi && vert.Valid;
-                        item.Begin = rede;
+                        item.Valid = prevValid && vert.Valid;
+                        item.Begin = prevPoint;
                         item.End = vert.Point;
                         item.Title =
                             string.Format("連結線：{0}-{1}",
                                 i,
                                 i + 1);
                     }
-                    rede = vert.Point;
-                    visi = vert.Valid;
+                    prevPoint = vert.Point;
+                    prevValid = vert.Valid;
                 }
                 index++;
                 cnt = chart.count(index, Graph.OBJECTKIND.Vertex);
@@ -1254,8 +1253,7 @@ namespace Sakura.GW.Lib.GraphChart
             LineChartParam chart = (LineChartParam)Chart;
             // chartArea.center is already in drawing coordinates, so it is only shifted, not
             // converted.
-            Point point = chartArea.center;
-            point = shiftCoord(point);
+            Point point = shiftCoord(chartArea.center);
             Graph.TextItem item = new Graph.TextItem();
             item.Point = point;
             item.Title = startPoint;

@@ -1727,7 +1727,7 @@ namespace Sakura.GW.Visio.Draw
 					// The three cells per shape, in order, are foreground colour, fill pattern and
 					// line pattern, matching the triples added above. A transparent colour gets
 					// fill pattern 0 and others get 1, and the line pattern is always 0.
-					if (rgb.IsTranslate())
+					if (rgb.IsTransparent())
 					{
 						strList.Add("0");
 					}
@@ -1753,7 +1753,7 @@ namespace Sakura.GW.Visio.Draw
 		private bool setLineColor(Visio.Shape visShape, LineAttribute LineAttr)
 		{
 			RGB drawRGB = new RGB(LineAttr.Color);
-			bool trans = drawRGB.IsTranslate();
+			bool trans = drawRGB.IsTransparent();
 
 			List<short> idList = new List<short>();
 			List<object> strList = new List<object>();
@@ -1808,7 +1808,7 @@ namespace Sakura.GW.Visio.Draw
 			foreach (LineAttribute visting in LineAttrList)
 			{
 				RGB drawRGB = new RGB(visting.Color);
-				bool trans = drawRGB.IsTranslate();
+				bool trans = drawRGB.IsTransparent();
 
 				idList.Add((short)IdList.GetValue(i));
 				idList.Add((short)Visio.VisSectionIndices.visSectionObject);
