@@ -16,7 +16,6 @@ namespace Microsoft.Office.Interop.Visio
         /// </summary>
         internal readonly object sync = new object();
 
-        private readonly Window activeWindow;
         private readonly Microsoft.Office.Core.CommandBars commandBars = new Microsoft.Office.Core.CommandBars();
 
         /// <summary>
@@ -27,7 +26,6 @@ namespace Microsoft.Office.Interop.Visio
         public Application()
         {
             Documents = new Documents(this);
-            activeWindow = new Window(this);
             ShowChanges = true;
         }
 
@@ -40,11 +38,6 @@ namespace Microsoft.Office.Interop.Visio
         public Document ActiveDocument
         {
             get { return Documents.Active(); }
-        }
-
-        public Window ActiveWindow
-        {
-            get { return activeWindow; }
         }
 
         public short AlertResponse { get; set; }
@@ -198,36 +191,6 @@ namespace Microsoft.Office.Interop.Visio
             lock (app.sync)
             {
                 list.Remove(doc);
-            }
-        }
-    }
-
-    /// <summary>
-    /// Acts on the shapes of the active document's last added page.
-    /// </summary>
-    public class Window
-    {
-        private readonly Application app;
-        private Selection selection;
-
-        internal Window(Application app)
-        {
-            this.app = app;
-            selection = new Selection(new Shape[0]);
-        }
-
-        public Selection Selection
-        {
-            get { return selection; }
-        }
-
-        public void SelectAll()
-        {
-            lock (app.sync)
-            {
-                Document doc = app.ActiveDocument;
-                Page page = doc != null ? doc.Pages.Last() : null;
-                selection = new Selection(page != null ? page.Shapes.Snapshot() : new Shape[0]);
             }
         }
     }

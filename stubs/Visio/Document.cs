@@ -301,14 +301,6 @@ namespace Microsoft.Office.Interop.Visio
             }
         }
 
-        internal Page Last()
-        {
-            lock (doc.Application.sync)
-            {
-                return list.Count > 0 ? list[list.Count - 1] : null;
-            }
-        }
-
         internal void Remove(Page page)
         {
             lock (doc.Application.sync)

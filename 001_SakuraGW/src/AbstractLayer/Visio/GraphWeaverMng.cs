@@ -260,7 +260,7 @@ namespace Sakura.GW.AbstractLayer.Visio
             {
                 // The close hook is added only after the document is in docList, so that the
                 // lookup by index succeeds.
-                raw_AddBeforeDocumentClose(docList.GetDocumentInfo(index).handleDoc);
+                addBeforeDocumentCloseHandler(docList.GetDocumentInfo(index).handleDoc);
                 loggingStrFmt(ExtLogQueue,
                     string.Format("CreateDocument : index = {0}, template = {1}",
                     index, templateDocPath));
@@ -391,7 +391,7 @@ namespace Sakura.GW.AbstractLayer.Visio
                         {
                             // The page handle is looked up again after takeoverPage, because that
                             // call is what registers the page in docList.
-                            raw_AddBeforePageClose(
+                            addBeforePageDeleteHandler(
                                     docList.GetDocumentInfo(docIndex).GetPageHandle(pageName)
                                 );
                             loggingStrFmt(ExtLogQueue,

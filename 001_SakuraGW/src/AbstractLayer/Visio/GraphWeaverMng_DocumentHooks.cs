@@ -13,7 +13,7 @@ namespace Sakura.GW.AbstractLayer.Visio
             if ((drawMng != null)
              && (drawMng.createPage(docList, docIndex, ref pageName) == true))
             {
-                raw_AddBeforePageClose(docList.GetDocumentInfo(docIndex).GetPageHandle(pageName));
+                addBeforePageDeleteHandler(docList.GetDocumentInfo(docIndex).GetPageHandle(pageName));
                 loggingStrFmt(ExtLogQueue,
                     string.Format("createPage : index = {0}, pageName = {1}",
                     docIndex, pageName));
@@ -40,7 +40,7 @@ namespace Sakura.GW.AbstractLayer.Visio
                 {
                     if (bNew)
                     {
-                        raw_AddBeforeDocumentClose(doc);
+                        addBeforeDocumentCloseHandler(doc);
                     }
                     docName = doc.Name;
                     loggingStrFmt(ExtLogQueue,
@@ -65,7 +65,7 @@ namespace Sakura.GW.AbstractLayer.Visio
             if ((drawMng != null)
              && (drawMng.openDocument(docList, fullPath, out docName, out docIndex) == true))
             {
-                raw_AddBeforeDocumentClose(docList.GetDocumentInfo(docIndex).handleDoc);
+                addBeforeDocumentCloseHandler(docList.GetDocumentInfo(docIndex).handleDoc);
                 loggingStrFmt(ExtLogQueue,
                     string.Format("openDocument : index = {0}, fullPath = {1}",
                     docIndex, fullPath));
@@ -79,7 +79,7 @@ namespace Sakura.GW.AbstractLayer.Visio
         /// <summary>
         /// Hooks the document's close so that it leaves docList.
         /// </summary>
-        private void raw_AddBeforeDocumentClose(object handleDoc)
+        private void addBeforeDocumentCloseHandler(object handleDoc)
         {
             ((Microsoft.Office.Interop.Visio.Document)handleDoc).BeforeDocumentClose += doc_BeforeDocumentClose;
         }
@@ -87,7 +87,7 @@ namespace Sakura.GW.AbstractLayer.Visio
         /// <summary>
         /// Hooks the page's delete so that it leaves its DocumentInfo.
         /// </summary>
-        private void raw_AddBeforePageClose(object handlePage)
+        private void addBeforePageDeleteHandler(object handlePage)
         {
             ((Microsoft.Office.Interop.Visio.Page)handlePage).BeforePageDelete += page_BeforePageDelete;
         }

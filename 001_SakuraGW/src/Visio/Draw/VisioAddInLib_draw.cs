@@ -107,7 +107,7 @@ namespace Sakura.GW.Visio.Draw
 				{
 					// An empty template creates a blank document through AddEx with the default
 					// measurement system.
-					visDoc = myApp.Documents.AddEx("", Visio.VisMeasurementSystem.visMSDefault, (short)(64 + 64), (int)0);
+					visDoc = myApp.Documents.AddEx("", Visio.VisMeasurementSystem.visMSDefault, 64 + 64, 0);
 				}
 				if (visDoc != null)
 				{
@@ -149,7 +149,7 @@ namespace Sakura.GW.Visio.Draw
 				visStencil = myApp.Documents.OpenEx(BasicMasterName, (short)((short)Visio.VisOpenSaveArgs.visOpenHidden + (short)Visio.VisOpenSaveArgs.visOpenRO));
 				visShapeMasters = myApp.Documents[BasicMasterName].Masters;
 
-				List<string> vistingShapeNames = new List<string>();
+				List<string> existingMasterNames = new List<string>();
 				Array visDocShapeNames = null;
 				// Only masters the document lacks are copied or created, so calling this again on
 				// the same document adds no duplicates.
@@ -158,50 +158,50 @@ namespace Sakura.GW.Visio.Draw
 				{
 					return false;
 				}
-				foreach (string visting in visDocShapeNames)
+				foreach (string name in visDocShapeNames)
 				{
-					vistingShapeNames.Add(visting);
+					existingMasterNames.Add(name);
 				}
-				if (vistingShapeNames.Contains(BasicShapeName_Circle) == false)
+				if (existingMasterNames.Contains(BasicShapeName_Circle) == false)
 				{
 					visDoc.Masters.Drop(visShapeMasters.get_ItemU(BasicShapeName_Circle), 0, 0);
 				}
-				if (vistingShapeNames.Contains(BasicShapeName_Triangle) == false)
+				if (existingMasterNames.Contains(BasicShapeName_Triangle) == false)
 				{
 					visDoc.Masters.Drop(visShapeMasters.get_ItemU(BasicShapeName_Triangle), 0, 0);
 				}
-				if (vistingShapeNames.Contains(BasicShapeName_Square) == false)
+				if (existingMasterNames.Contains(BasicShapeName_Square) == false)
 				{
 					visDoc.Masters.Drop(visShapeMasters.get_ItemU(BasicShapeName_Square), 0, 0);
 				}
-				if (vistingShapeNames.Contains(BasicShapeName_Pentagon) == false)
+				if (existingMasterNames.Contains(BasicShapeName_Pentagon) == false)
 				{
 					visDoc.Masters.Drop(visShapeMasters.get_ItemU(BasicShapeName_Pentagon), 0, 0);
 				}
-				if (vistingShapeNames.Contains(BasicShapeName_Hexagon) == false)
+				if (existingMasterNames.Contains(BasicShapeName_Hexagon) == false)
 				{
 					visDoc.Masters.Drop(visShapeMasters.get_ItemU(BasicShapeName_Hexagon), 0, 0);
 				}
-				if (vistingShapeNames.Contains(BasicShapeName_Heptagon) == false)
+				if (existingMasterNames.Contains(BasicShapeName_Heptagon) == false)
 				{
 					visDoc.Masters.Drop(visShapeMasters.get_ItemU(BasicShapeName_Heptagon), 0, 0);
 				}
-				if (vistingShapeNames.Contains(BasicShapeName_Octagon) == false)
+				if (existingMasterNames.Contains(BasicShapeName_Octagon) == false)
 				{
 					visDoc.Masters.Drop(visShapeMasters.get_ItemU(BasicShapeName_Octagon), 0, 0);
 				}
-				if (vistingShapeNames.Contains(BasicShapeName_Star) == false)
+				if (existingMasterNames.Contains(BasicShapeName_Star) == false)
 				{
 					visDoc.Masters.Drop(visShapeMasters.get_ItemU(BasicShapeName_Star), 0, 0);
 				}
-				if (vistingShapeNames.Contains(BasicShapeName_Cross) == false)
+				if (existingMasterNames.Contains(BasicShapeName_Cross) == false)
 				{
 					visDoc.Masters.Drop(visShapeMasters.get_ItemU(BasicShapeName_Cross), 0, 0);
 				}
 				myApp.Documents[BasicMasterName].Close();
 				visStencil = null;
 
-				if (vistingShapeNames.Contains(CommonShapeName_Line) == false)
+				if (existingMasterNames.Contains(CommonShapeName_Line) == false)
 				{
 					// A zero-size line and rectangle are stored as named masters. Later drawing
 					// code resizes them and looks them up by these exact NameU strings.
@@ -209,7 +209,7 @@ namespace Sakura.GW.Visio.Draw
 					visMasterLine.NameU = CommonShapeName_Line;
 					visMasterLine.DrawLine(0d, 0d, 0d, 0d);
 				}
-				if (vistingShapeNames.Contains(CommonShapeName_Rectangle) == false)
+				if (existingMasterNames.Contains(CommonShapeName_Rectangle) == false)
 				{
 					Visio.Master visMasterRect = visDoc.Masters.Add();
 					visMasterRect.NameU = CommonShapeName_Rectangle;
@@ -340,22 +340,18 @@ namespace Sakura.GW.Visio.Draw
 					// by the kind of name that matched.
 					visDoc.Pages.GetNames(out pageNames);
 					visDoc.Pages.GetNamesU(out pageNamesU);
-					foreach (string visting in pageNames)
+					foreach (string name in pageNames)
 					{
-						if (visting == pageName)
+						if (name == pageName)
 						{
-							Visio.Page visPage = visDoc.Pages[pageName];
-
-							return visPage;
+							return visDoc.Pages[pageName];
 						}
 					}
-					foreach (string visting in pageNamesU)
+					foreach (string nameU in pageNamesU)
 					{
-						if (visting == pageName)
+						if (nameU == pageName)
 						{
-							Visio.Page visPage = visDoc.Pages.get_ItemU(pageName);
-
-							return visPage;
+							return visDoc.Pages.get_ItemU(pageName);
 						}
 					}
 				}
@@ -406,8 +402,7 @@ namespace Sakura.GW.Visio.Draw
 			{
 				try
 				{
-					// Everything on visPage is selected and deleted, whether or not it is the page
-					// shown.
+					// Every shape on visPage is selected and deleted.
 					visPage.CreateSelection(Visio.VisSelectionTypes.visSelTypeAll).Delete();
 					return true;
 				}
@@ -525,7 +520,7 @@ namespace Sakura.GW.Visio.Draw
 
 		public bool drawTitle(DrawAttribute attr, out object objHandle)
 		{
-			objHandle = default(object);
+			objHandle = null;
 			Visio.Page visPage = null;
 
 			if (myApp == null)
@@ -645,14 +640,14 @@ namespace Sakura.GW.Visio.Draw
 				return false;
 			}
 
-			foreach (DrawAttribute visting in attrList)
+			foreach (DrawAttribute attr in attrList)
 			{
-				if (visting != null && visting.pageHandle is Visio.Page)
+				if (attr != null && attr.pageHandle is Visio.Page)
 				{
-					StringAttribute strAttr = visting.getStringAttr();
+					StringAttribute strAttr = attr.getStringAttr();
 					if (strAttr != null)
 					{
-						Visio.Page checkPage = visting.pageHandle as Visio.Page;
+						Visio.Page checkPage = attr.pageHandle as Visio.Page;
 						// Every attribute has to target visPage, because a single DropManyU call
 						// places them all. A single attribute on another page fails the whole
 						// batch before anything is drawn.
@@ -682,7 +677,7 @@ namespace Sakura.GW.Visio.Draw
 							{
 								idList.Add(idList[0]);
 							}
-							retAttrList.Add(visting);
+							retAttrList.Add(attr);
 							attrStrList.Add(strAttr);
 						}
 					}
@@ -747,8 +742,8 @@ namespace Sakura.GW.Visio.Draw
 							default:
 								break;
 						}
-						locPinXList.Add(locPinX.Clone().ToString());
-						locPinYList.Add(locPinY.Clone().ToString());
+						locPinXList.Add(locPinX);
+						locPinYList.Add(locPinY);
 					}
 				}
 
@@ -944,7 +939,7 @@ namespace Sakura.GW.Visio.Draw
 											= string.Format("Height/3+0.0 {0}", pointAttr.UnitStr);
 								}
 
-								setForegroungColor(visShape, pointAttr.Color);
+								setForegroundColor(visShape, pointAttr.Color);
 
 								// The result of drawing the label is ignored, so a title that
 								// fails to draw does not fail the point.
@@ -962,7 +957,7 @@ namespace Sakura.GW.Visio.Draw
 					}
 				}
 			}
-			objHandle = default(object);
+			objHandle = null;
 			return false;
 		}
 
@@ -1046,14 +1041,14 @@ namespace Sakura.GW.Visio.Draw
 					}
 				}
 			}
-			objHandle = default(object);
+			objHandle = null;
 			return false;
 		}
 
 		public bool drawAxis(DrawAttribute attr, out object objHandle)
 		{
-			objHandle = default(object);
-			object dummyObj = null;
+			objHandle = null;
+			object lineHandle = null;
 			Visio.Page visPage = null;
 			AxisAttribute axisAttr = null;
 
@@ -1080,45 +1075,44 @@ namespace Sakura.GW.Visio.Draw
 									axisAttr.LineAttr.StartPosition,
 									axisAttr.LineAttr.EndPosition);
 
-			dummyObj = null;
-			if (drawLine(drawAttr, ref dummyObj))
+			if (drawLine(drawAttr, ref lineHandle))
 			{
-				if (dummyObj is Visio.Shape)
+				if (lineHandle is Visio.Shape)
 				{
 					try
 					{
 						switch (axisAttr.ArrowStyle)
 						{
 							case AxisArrowStyle.Head:
-								((Visio.Shape)dummyObj).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
+								((Visio.Shape)lineHandle).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 										(short)Visio.VisRowIndices.visRowLine,
 										(short)Visio.VisCellIndices.visLineBeginArrow].FormulaU = "0";
-								((Visio.Shape)dummyObj).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
+								((Visio.Shape)lineHandle).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 										(short)Visio.VisRowIndices.visRowLine,
 										(short)Visio.VisCellIndices.visLineEndArrow].FormulaU = "4";
-								((Visio.Shape)dummyObj).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
+								((Visio.Shape)lineHandle).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 										(short)Visio.VisRowIndices.visRowLine,
 										(short)Visio.VisCellIndices.visLineEndArrowSize].FormulaU = "4";
 								break;
 							case AxisArrowStyle.Heads:
-								((Visio.Shape)dummyObj).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
+								((Visio.Shape)lineHandle).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 										(short)Visio.VisRowIndices.visRowLine,
 										(short)Visio.VisCellIndices.visLineBeginArrow].FormulaU = "4";
-								((Visio.Shape)dummyObj).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
+								((Visio.Shape)lineHandle).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 										(short)Visio.VisRowIndices.visRowLine,
 										(short)Visio.VisCellIndices.visLineBeginArrowSize].FormulaU = "4";
-								((Visio.Shape)dummyObj).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
+								((Visio.Shape)lineHandle).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 										(short)Visio.VisRowIndices.visRowLine,
 										(short)Visio.VisCellIndices.visLineEndArrow].FormulaU = "4";
-								((Visio.Shape)dummyObj).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
+								((Visio.Shape)lineHandle).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 										(short)Visio.VisRowIndices.visRowLine,
 										(short)Visio.VisCellIndices.visLineEndArrowSize].FormulaU = "4";
 								break;
 							case AxisArrowStyle.NoHeads:
-								((Visio.Shape)dummyObj).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
+								((Visio.Shape)lineHandle).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 										(short)Visio.VisRowIndices.visRowLine,
 										(short)Visio.VisCellIndices.visLineBeginArrow].FormulaU = "0";
-								((Visio.Shape)dummyObj).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
+								((Visio.Shape)lineHandle).CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 										(short)Visio.VisRowIndices.visRowLine,
 										(short)Visio.VisCellIndices.visLineEndArrow].FormulaU = "0";
 								break;
@@ -1131,7 +1125,7 @@ namespace Sakura.GW.Visio.Draw
 						System.Diagnostics.Trace.Write(e);
 						return false;
 					}
-					objHandle = dummyObj;
+					objHandle = lineHandle;
 					return true;
 				}
 			}
@@ -1243,7 +1237,7 @@ namespace Sakura.GW.Visio.Draw
 										barAttr.StartPosition.X - barAttr.EndPosition.X, barAttr.UnitStr);
 							}
 						}
-						setForegroungColor(visShape, barAttr.Color);
+						setForegroundColor(visShape, barAttr.Color);
 						visShape.CellsSRC[(short)Visio.VisSectionIndices.visSectionObject,
 								(short)Visio.VisRowIndices.visRowLine,
 								(short)Visio.VisCellIndices.visLinePattern].FormulaU = "0";
@@ -1260,7 +1254,7 @@ namespace Sakura.GW.Visio.Draw
 
 		public bool drawCircle(DrawAttribute attr, out object objHandle)
 		{
-			objHandle = default(object);
+			objHandle = null;
 			object dummyObj = null;
 			Visio.Page visPage = null;
 
@@ -1313,7 +1307,7 @@ namespace Sakura.GW.Visio.Draw
 		{
 			bool result = false;
 
-			objHandle = default(object);
+			objHandle = null;
 			Visio.Page visPage = null;
 
 			if (myApp == null)
@@ -1664,7 +1658,7 @@ namespace Sakura.GW.Visio.Draw
 			return true;
 		}
 
-		private bool setForegroungColor(Visio.Shape visShape, long rgbColor)
+		private bool setForegroundColor(Visio.Shape visShape, long rgbColor)
 		{
 			RGB rgb = new RGB(rgbColor);
 			if (myApp == null)
@@ -1687,7 +1681,7 @@ namespace Sakura.GW.Visio.Draw
 			}
 			return false;
 		}
-		private bool setForegroungColorMany(Visio.Page visPage, Array IdList, List<long> indexList)
+		private bool setForegroundColorMany(Visio.Page visPage, Array IdList, List<long> colorList)
 		{
 			if (myApp == null)
 			{
@@ -1695,7 +1689,7 @@ namespace Sakura.GW.Visio.Draw
 			}
 			if (IdList.Length == 0)
 				return false;
-			if (IdList.Length != indexList.Count)
+			if (IdList.Length != colorList.Count)
 				return false;
 
 			// The capacities are only hints; each shape actually adds 12 ids and 3 formulas.
@@ -1722,7 +1716,7 @@ namespace Sakura.GW.Visio.Draw
 				RGB rgb = null;
 				for (int i = 0; i < IdList.Length; i++)
 				{
-					rgb = new RGB(indexList[i]);
+					rgb = new RGB(colorList[i]);
 					strList.Add(string.Format("THEMEGUARD({0})", rgb.ToString()));
 					// The three cells per shape, in order, are foreground colour, fill pattern and
 					// line pattern, matching the triples added above. A transparent colour gets
@@ -1805,16 +1799,16 @@ namespace Sakura.GW.Visio.Draw
 			// LineAttrList is indexed into IdList by position, so IdList must have at least as
 			// many entries.
 			int i = 0;
-			foreach (LineAttribute visting in LineAttrList)
+			foreach (LineAttribute lineAttr in LineAttrList)
 			{
-				RGB drawRGB = new RGB(visting.Color);
+				RGB drawRGB = new RGB(lineAttr.Color);
 				bool trans = drawRGB.IsTransparent();
 
 				idList.Add((short)IdList.GetValue(i));
 				idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 				idList.Add((short)Visio.VisRowIndices.visRowLine);
 				idList.Add((short)Visio.VisCellIndices.visLinePattern);
-				strList.Add(string.Format("{0:d}", trans ? LineAttribute.FormTypes.None : visting.FormType));
+				strList.Add(string.Format("{0:d}", trans ? LineAttribute.FormTypes.None : lineAttr.FormType));
 
 				idList.Add((short)IdList.GetValue(i));
 				idList.Add((short)Visio.VisSectionIndices.visSectionObject);
@@ -1826,7 +1820,7 @@ namespace Sakura.GW.Visio.Draw
 				idList.Add((short)Visio.VisSectionIndices.visSectionObject);
 				idList.Add((short)Visio.VisRowIndices.visRowLine);
 				idList.Add((short)Visio.VisCellIndices.visLineWeight);
-				strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", visting.Thickness, visting.UnitStr));
+				strList.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}", lineAttr.Thickness, lineAttr.UnitStr));
 				i++;
 			}
 			{

@@ -231,7 +231,7 @@ namespace Sakura.GW.Visio.Draw
 					visPage.SetFormulas(formulaIds, formulaStr, 15);
 				}
 
-				if (setForegroungColorMany(visPage, retIds, colorList) == false)
+				if (setForegroundColorMany(visPage, retIds, colorList) == false)
 				{
 					return false;
 				}
@@ -451,7 +451,7 @@ namespace Sakura.GW.Visio.Draw
 					return false;
 				}
 				// This also sets the line pattern to 0, so the bar has no outline, as in drawBar.
-				if (setForegroungColorMany(visPage, retIds, colorList) == false)
+				if (setForegroundColorMany(visPage, retIds, colorList) == false)
 				{
 					return false;
 				}

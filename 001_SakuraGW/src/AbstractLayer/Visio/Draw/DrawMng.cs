@@ -790,10 +790,10 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
         /// <summary>
         /// An unknown arrangement falls back to UpperLeft.
         /// </summary>
-        private StringAttribute.BasingPoint convBasingPoint(TEXTARRANGEMENT arrenge)
+        private StringAttribute.BasingPoint convBasingPoint(TEXTARRANGEMENT arrangement)
         {
             StringAttribute.BasingPoint ret = StringAttribute.BasingPoint.UpperLeft;
-            switch (arrenge)
+            switch (arrangement)
             {
                 case TEXTARRANGEMENT.UpperLeft:
                     ret = StringAttribute.BasingPoint.UpperLeft;
@@ -1186,7 +1186,6 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
                 List<VertexItem> list = sheetInfo.GetVertexList(i);
                 DrawAttribute drawAttr = new DrawAttribute(sheetInfo.handlePage);
                 StringAttribute strAttr = new StringAttribute();
-                object handle=null;
 
                 if (list != null)
                 {
@@ -1201,9 +1200,7 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
                                 {
                                     return ErrorID.DrawInternalError;
                                 }
-                                // handle is always null here, so this clears the line handle in the
-                                // same way as the vertices below.
-                                item.Handle = handle;
+                                item.Handle = null;
                             }
                         }
                     }
