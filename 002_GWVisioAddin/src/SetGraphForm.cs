@@ -55,7 +55,7 @@ namespace GW_VisioAddin
         {
             public string Fname;
             public string selectedFileName = GW_VisioAddin.Properties.Resources.NoTitle;
-            public int dataType = 1;    // 1=Data / 2=csv /
+            public int dataType = (int)GraphWeaver_DataType.CsvFile;
             public string docName = "";
             public PageType pageType = PageType.NewPage;
             public string pageName = "";
@@ -68,7 +68,7 @@ namespace GW_VisioAddin
             public int graphQuad = 0;
             public int barType = 0;
             public string graphTitle = "Graph Title";
-            public int graphTitleColor = 3;
+            public int graphTitleColor = (int)ColorIndex.Black;
             public double graphTitleSize = 15;
             public double graphWidth = 160;
             public double graphHeight = 237;
@@ -144,7 +144,7 @@ namespace GW_VisioAddin
                     // file.
                     this.dataCl.selectedFileName = GW_VisioAddin.Properties.Resources.NoTitle;  // Title no title
                     settargetpath(this.dataCl.DataSet);
-                    initalFormSet();
+                    initialFormSet();
                 }
                 catch (Exception ex)
                 {
@@ -286,11 +286,7 @@ namespace GW_VisioAddin
             }
 
             // Class Data Store
-            bOk = ClassDataSet();
-            if (bOk == false)
-                return false;
-
-            return true;
+            return ClassDataSet();
         }
         /// <summary>
         /// Copies every control into dataCl and rebuilds procDataCl. It returns false at the first
@@ -305,7 +301,7 @@ namespace GW_VisioAddin
             dataCl.DataSet.dataName[3] = fileTextBox4.Text;
             dataCl.DataSet.dataName[4] = fileTextBox5.Text;
             // The data-type combo is zero-based while dataType is stored one-based, matching the
-            // comment on the field. initalFormSet subtracts 1 again.
+            // comment on the field. initialFormSet subtracts 1 again.
             dataCl.dataType = this.DataTypeComboBox.SelectedIndex + 1;
             // The quadrant box is only enabled for scatter plots, so every bar graph stores
             // quadrant 0.
@@ -905,7 +901,7 @@ namespace GW_VisioAddin
                 BarWidthTextBox.Enabled = true;
                 quadrantComboBox.Enabled = false;
                 // For a bar graph, the bar-type handler decides which axis keeps editable limits.
-                // Horizontal bars lock X, and vertical bars lock Y.
+                // Vertical bars lock X, and horizontal bars lock Y.
                 barTypeComboBox_SelectedIndexChanged(sender, e);
             }
         }
@@ -915,7 +911,7 @@ namespace GW_VisioAddin
         {
             if (barTypeComboBox.Enabled == true)
             {
-                if (barTypeComboBox.SelectedIndex == 0) //Horizontal
+                if (barTypeComboBox.SelectedIndex == 0) //Vertical
                 {
                     XMaxValTextBox.Enabled = false;
                     XMinValTextBox.Enabled = false;
@@ -923,7 +919,7 @@ namespace GW_VisioAddin
                     YMinValTextBox.Enabled = true;
                 }
                 else
-                { //Vertical
+                { //Horizontal
                     XMaxValTextBox.Enabled = true;
                     XMinValTextBox.Enabled = true;
                     YMaxValTextBox.Enabled = false;
@@ -941,7 +937,7 @@ namespace GW_VisioAddin
         {
             axisName = "X";
             // ClassDataSet must succeed first so the axis dialog shows values that match the main
-            // form. initalFormSet afterwards pushes the dialog's changes back into the main text
+            // form. initialFormSet afterwards pushes the dialog's changes back into the main text
             // boxes.
             if (ClassDataSet() == false) return;
             axisOption axisOption_F = new axisOption(this);
@@ -952,7 +948,7 @@ namespace GW_VisioAddin
             if (axisOption_F.option_OK == true)
             {
                 AxisOptionGet(dataCl.AxisX, axisOption_F);
-                initalFormSet();
+                initialFormSet();
             }
         }
 
@@ -968,7 +964,7 @@ namespace GW_VisioAddin
             if (axisOption_F.option_OK == true)
             {
                 AxisOptionGet(dataCl.AxisY, axisOption_F);
-                initalFormSet();
+                initialFormSet();
             }
         }
         /// <summary>
@@ -986,7 +982,7 @@ namespace GW_VisioAddin
             {
                 if (graphComboBox.SelectedIndex == 1)
                 {
-                    if (barTypeComboBox.SelectedIndex == 0) // Horizontal
+                    if (barTypeComboBox.SelectedIndex == 0) // Vertical
                     {
                         if (axisName == "X")
                         {
@@ -1001,7 +997,7 @@ namespace GW_VisioAddin
                     }
                     else
                     {
-                        // Vertical
+                        // Horizontal
                         if (axisName == "X")
                         {
                             axisOptionForm.AxisOptionMaxTextBox.Enabled = true;
@@ -1017,7 +1013,7 @@ namespace GW_VisioAddin
             }
             axisOptionForm.AxisNameLabel.Text = axisName;
             // SelectedItem is null when no unit is selected, and ToString would then throw.
-            // initalFormSet normally selects one.
+            // initialFormSet normally selects one.
             string unitStr = "(" + unitComboBox.SelectedItem.ToString() + ")";
             axisOptionForm.AxisOptionFontUnitLabel.Text = unitStr;
             axisOptionForm.AxisOptionAdditional1TicFontSizeUnitLabel.Text = unitStr;
@@ -1187,19 +1183,19 @@ namespace GW_VisioAddin
                 switch (i)
                 {
                     case 0:
-                        stIndex = 1;
+                        stIndex = (int)PointStyle.Circle;
                         break;
                     case 1:
-                        stIndex = 8;
+                        stIndex = (int)PointStyle.Star;
                         break;
                     case 2:
-                        stIndex = 9;
+                        stIndex = (int)PointStyle.Cross;
                         break;
                     case 3:
-                        stIndex = 2;
+                        stIndex = (int)PointStyle.Triangle;
                         break;
                     case 4:
-                        stIndex=3;
+                        stIndex = (int)PointStyle.Square;
                         break;
                     default:
                         break;
@@ -1211,7 +1207,7 @@ namespace GW_VisioAddin
                 dataCl.DataSet.pointPack[i].lineColor = new RGB((ColorIndex)clIndex);
                 dataCl.DataSet.pointPack[i].lineTickness = 0.5;
             }
-            initalFormSet();
+            initialFormSet();
         }
 
         /// <summary>
@@ -1219,15 +1215,13 @@ namespace GW_VisioAddin
         /// handlers, which re-enable the min and max boxes, so the graph type has to be set before
         /// the axis values are read back by ClassDataSet.
         /// </summary>
-        private void initalFormSet()
+        private void initialFormSet()
         {
             formTitleNameSet();
 
             // A loaded dataType or colour index of 0 gives SelectedIndex -1, and other values
             // outside the list throw.
             this.DataTypeComboBox.SelectedIndex = this.dataCl.dataType - 1;
-            this.DynamicCheckBox.Checked = dataCl.Dynamic_Graph;
-            this.DynamicIntervalTextBox.Text = dataCl.DynamicGraph_interval.ToString();
             this.DynamicCheckBox.Checked = dataCl.Dynamic_Graph;
             this.DynamicIntervalTextBox.Text = dataCl.DynamicGraph_interval.ToString();
             this.DynamicIntervalTextBox.Enabled = this.DynamicCheckBox.Checked;
@@ -1261,13 +1255,13 @@ namespace GW_VisioAddin
             this.XTitleTextBox.Text = dataCl.AxisX.title;
             this.XMaxValTextBox.Text = dataCl.AxisX.max.ToString();
             this.XMinValTextBox.Text = dataCl.AxisX.min.ToString();
-            this.XTicsTextBox.Text = dataCl.AxisX.additionalLine1.tics.ToString(); ;
-            this.XmTicsTextBox.Text = dataCl.AxisX.additionalLine2.mTics.ToString(); ;
+            this.XTicsTextBox.Text = dataCl.AxisX.additionalLine1.tics.ToString();
+            this.XmTicsTextBox.Text = dataCl.AxisX.additionalLine2.mTics.ToString();
             this.YTitleTextBox.Text = dataCl.AxisY.title;
             this.YMaxValTextBox.Text = dataCl.AxisY.max.ToString();
             this.YMinValTextBox.Text = dataCl.AxisY.min.ToString();
-            this.YTicsTextBox.Text = dataCl.AxisY.additionalLine1.tics.ToString(); ;
-            this.YmTicsTextBox.Text = dataCl.AxisY.additionalLine2.mTics.ToString(); ;
+            this.YTicsTextBox.Text = dataCl.AxisY.additionalLine1.tics.ToString();
+            this.YmTicsTextBox.Text = dataCl.AxisY.additionalLine2.mTics.ToString();
         }
         /// <summary>
         /// The title shows the settings file's name followed by Fname, which is the form caption
@@ -1317,7 +1311,7 @@ namespace GW_VisioAddin
                 {
                     dataCl.selectedFileName = fileName;
                 }
-                initalFormSet();
+                initialFormSet();
             }
         }
 
@@ -1385,7 +1379,7 @@ namespace GW_VisioAddin
                 bOk = false;
             }
             settargetpath(dataCl.DataSet);
-            initalFormSet();
+            initialFormSet();
             return bOk;
         }
 
@@ -1418,7 +1412,7 @@ namespace GW_VisioAddin
         private void ClearButton_Click(object sender, EventArgs e)
         {
             dataClassCopy(dataCl, initDataCl);
-            initalFormSet();
+            initialFormSet();
         }
 
 
@@ -1740,8 +1734,7 @@ namespace GW_VisioAddin
         private void BarLineOption()
         {
             serIndex = serNo - 1;
-            string unitStr = "";
-            unitStr = "(" + unitComboBox.SelectedItem.ToString() + ")";
+            string unitStr = "(" + unitComboBox.SelectedItem.ToString() + ")";
             switch (graphComboBox.SelectedIndex)
             {
                 case 0: //Dout Graph
@@ -1780,7 +1773,7 @@ namespace GW_VisioAddin
                         dataCl.DataSet.pointPack[serIndex].bConnect = pointOption_F.LineEnableRadioButton.Checked;
                         dataCl.DataSet.pointPack[serIndex].lineColor = new RGB((ColorIndex)(pointOption_F.LineColorComboBox.SelectedIndex + 1));
                         dataCl.DataSet.pointPack[serIndex].lineTickness = Double.Parse(pointOption_F.LineThicknessTextBox.Text);
-                        initalFormSet();
+                        initialFormSet();
                     }
                     break;
                 case 1:     // Bar Graph
@@ -1793,7 +1786,7 @@ namespace GW_VisioAddin
                     if (barOption_F.option_OK == true)
                     {
                         dataCl.DataSet.barPack[serIndex].barColor = new RGB((ColorIndex)(barOption_F.BarColorComboBox.SelectedIndex + 1));
-                        initalFormSet();
+                        initialFormSet();
                     }
                     break;
             }

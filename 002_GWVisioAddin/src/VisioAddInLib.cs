@@ -184,18 +184,9 @@ namespace GW_VisioAddin
         // index 0 becomes BarType 1.
         Sakura.GW.AbstractLayer.BarType t_barType = (Sakura.GW.AbstractLayer.BarType)(setGraphForm.procDataCl.barType + 1);
 
-        GraphWeaverData.CommandID commandID;
-
         // Both command choices draw the whole graph (data, graph and draw stages); the command combo
         // box offers only the first.
-        if (setGraphForm.ExecCommSpec == 0)
-        {
-          commandID = GraphWeaverData.CommandID.drawGraphAll;
-        }
-        else
-        {
-          commandID = GraphWeaverData.CommandID.drawGraphAll;
-        }
+        GraphWeaverData.CommandID commandID = GraphWeaverData.CommandID.drawGraphAll;
 
 
         if (setGraphForm.docType == SetGraphForm.DocType.NewDocument)
@@ -616,17 +607,13 @@ namespace GW_VisioAddin
           dValue_Y = dValue;
           if (setGraphForm.procDataCl.graphType == (int)GraphType.LineChart)
           {
-            Sakura.GW.Lib.Point point;
-            point = new Sakura.GW.Lib.Point(dValue_X, dValue_Y);
-            dynamicData[inIndex].pointList.Add(point);
+            dynamicData[inIndex].pointList.Add(new Sakura.GW.Lib.Point(dValue_X, dValue_Y));
           }
           else if (setGraphForm.procDataCl.graphType == (int)GraphType.BarChart)
           {
-            Sakura.GW.Lib.Point point;
             // For bar graphs only the first value of each pair is used; the second value is read
             // but not kept.
-            point = new Sakura.GW.Lib.Point(dValue_X);
-            dynamicData[inIndex].pointList.Add(point);
+            dynamicData[inIndex].pointList.Add(new Sakura.GW.Lib.Point(dValue_X));
           }
         }
         pos++;

@@ -1,10 +1,10 @@
 namespace GW_VisioAddin {
     public class barOption : System.Windows.Forms.Form {
-        public int serIndex = new int();
+        public int serIndex;
         /// <summary>
         /// 通し番号
         /// </summary>
-        public int serNo = new int();
+        public int serNo;
         private System.Windows.Forms.Label ColorLabel;
         internal System.Windows.Forms.GroupBox BarOptionGroupBox;
         internal System.Windows.Forms.GroupBox groupBox2;

@@ -1,10 +1,10 @@
 namespace GW_VisioAddin {
     public class pointOption : System.Windows.Forms.Form {
-        public int serIndex = new int();
+        public int serIndex;
         /// <summary>
         /// 通し番号
         /// </summary>
-        public int serNo = new int();
+        public int serNo;
         internal System.Windows.Forms.GroupBox PointOptionGroupBox;
         internal System.Windows.Forms.Button PointOptionOKButton;
         internal System.Windows.Forms.Button PointOptionCancelButton;
