@@ -191,10 +191,7 @@ namespace Sakura.GW.AbstractLayer.Visio
             Message.CommandId msgId = Message.CommandId.Process;
             GraphWeaverCore.GraphWeaverCoreCommand arg
                 = new GraphWeaverCore.GraphWeaverCoreCommand(sheetInfo, docInfo);
-            if (arg != null)
-            {
-                arg.commId = commId;
-            }
+            arg.commId = commId;
 
             if (commId == GraphWeaverCore.CommId.Abort)
             {

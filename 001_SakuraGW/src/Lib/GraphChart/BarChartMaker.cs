@@ -976,7 +976,7 @@ namespace Sakura.GW.Lib.GraphChart
                         bar.Depth = 0;
                         bar.Color = barAttr.Value.color;
                         bar.BarSpec = barAttr.Value.type;
-                        bar.Title = string.Format("{0}",  seriesIndex.ToString());
+                        bar.Title = seriesIndex.ToString();
                         param.setBar(seriesIndex, bar);
 
                         item++;
@@ -1121,7 +1121,7 @@ namespace Sakura.GW.Lib.GraphChart
                         bar.Valid = valid;
                         bar.Begin = pF;
                         bar.End = pE;
-                        bar.Title = string.Format("{0}",  seriesIndex.ToString());
+                        bar.Title = seriesIndex.ToString();
                         item++;
 
                         DummyVertex(pF, pE);
@@ -1265,7 +1265,7 @@ namespace Sakura.GW.Lib.GraphChart
                         bar.Depth = 0;
                         bar.Color = barAttr.Value.color;
                         bar.BarSpec = barAttr.Value.type;
-                        bar.Title = string.Format("{0}", seriesIndex.ToString());
+                        bar.Title = seriesIndex.ToString();
                         param.setBar(seriesIndex, bar);
 
                         item++;
@@ -1407,7 +1407,7 @@ namespace Sakura.GW.Lib.GraphChart
                         bar.Valid = valid;
                         bar.Begin = pF;
                         bar.End = pE;
-                        bar.Title = string.Format("{0}", seriesIndex.ToString());
+                        bar.Title = seriesIndex.ToString();
 
                         item++;
 
@@ -1587,7 +1587,7 @@ namespace Sakura.GW.Lib.GraphChart
                     seriesIndex = seriesIndexList[i][seriesIndexPos];
                     bar.Color = attrList[seriesIndex].color;
                     bar.BarSpec = attrList[seriesIndex].type;
-                    bar.Title = string.Format("{0}", (seriesIndex + 1).ToString());
+                    bar.Title = (seriesIndex + 1).ToString();
                     param.setBar(seriesIndex, bar);
 
                     seriesIndexPos++;
@@ -1754,7 +1754,7 @@ namespace Sakura.GW.Lib.GraphChart
                     seriesIndex = seriesIndexList[i][seriesIndexPos];
                     bar.Color = attrList[seriesIndex].color;
                     bar.BarSpec = attrList[seriesIndex].type;
-                    bar.Title = string.Format("{0}", (seriesIndex + 1).ToString());
+                    bar.Title = (seriesIndex + 1).ToString();
                     param.setBar(seriesIndex, bar);
 
                     seriesIndexPos++;

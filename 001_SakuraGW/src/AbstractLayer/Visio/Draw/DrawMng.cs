@@ -451,8 +451,6 @@ namespace Sakura.GW.AbstractLayer.Visio.Draw
                 // rather than queued.
                 if (this.drawThreadDict.ContainsKey(sheetInfo) == false)
                 {
-                    // new Thread never returns null, so this path always registers and starts the
-                    // worker.
                     var thread = new Thread(drawWorker);
                     if (thread != null)
                     {
